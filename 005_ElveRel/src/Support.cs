@@ -1,0 +1,10 @@
+using DsLib;
+
+namespace ElveRel
+{
+    public class Support
+    {
+        public Support()
+        { }//Support()
+    }//Support
+}

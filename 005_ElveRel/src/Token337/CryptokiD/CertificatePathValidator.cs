@@ -1,0 +1,9 @@
+namespace ElveRel.Token337.CryptokiD
+{
+    internal class CertificatePathValidator
+    {
+        public CertificatePathValidator()
+        {
+        }
+    }
+}
