@@ -588,7 +588,7 @@ namespace ModuleMailCooperate
         {
             DSMessage.MessageINRow row = (DSMessage.MessageINRow)_Message;
             DSMessage.SignINDataTable tb =
-                row.Table.DataSet.Tables["SignINDataTable"] as DSMessage.SignINDataTable;
+                row.Table.DataSet.Tables["SignIN"] as DSMessage.SignINDataTable;
 
             List<byte[]> res = new List<byte[]>();
 

@@ -1,4 +1,3 @@
-using BIT.eTradeMail;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -90,9 +89,9 @@ namespace ModuleMailCooperate
                 object mm = TempMC.NewMailMessage();
                 TempMC.SetBody(mm, TxtPostLetters.Text.Trim());
                 TempMC.SetSubject(mm, TxtTopic.Text.Trim());
-                TempMC.SetMessageType(mm, BIT.eTradeMail.MessageTypes.Report);
+                TempMC.SetMessageType(mm, MessageTypes.Report);
                 foreach (string item in ListAcc)
-                    TempMC.SetTo(mm, new BIT.eTradeMail.AddressInfo() { Name = item });
+                    TempMC.SetTo(mm, new AddressInfo() { Name = item });
 
                 foreach (string attachpath in FileNames)
                     TempMC.AddAttachment(mm, attachpath);
