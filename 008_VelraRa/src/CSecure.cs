@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 using ElveRel;
+using TokenCommon = ElveRel.TokenCommon;
 
 namespace VelraRa
 {
@@ -96,7 +97,7 @@ namespace VelraRa
             byte[] php_str = messageobj as byte[];
             if (php_str == null) { return null; }
 
-            if (CryptoService.SignVerifyWCert(php_str, cert, ref rawExtractMessage, ref strErr))
+            if (CryptoService.SignVerifyWCert(php_str, cert, ref rawExtractMessage, out strErr))
             {
                 using (MemoryStream source = new MemoryStream(rawExtractMessage))
                 {

@@ -97,3 +97,13 @@ namespace DsLib.PrivateKeys
         }
     }
 }
+
+namespace DsLib.PrivateKeys
+{
+    /// <summary>The private key of a certificate in the Windows (here Mono) certificate store.</summary>
+    public class WindowsPrivateKey : SoftPrivateKey
+    {
+        public WindowsPrivateKey(System.Security.Cryptography.X509Certificates.X509Certificate2 cert)
+            : base(DotNetUtilities.GetKeyPair(cert.PrivateKey).Private, new Certificate(cert.RawData).getPublicKey()) { }
+    }
+}

@@ -7,6 +7,13 @@ namespace ElveRel.TokenCommon {
         Avtor337chip,
         Avtor337prog,
         Windows_X509_Store,
-        TokenUnknown = 999
+        TokenUnknown = 999,
+        // the names the login dialog and the message packer use for the same media
+        ASHET = Avtor318,
+        USB = Avtor337chip,
+        FILE = Avtor337prog,
+        X509 = Windows_X509_Store,
+        FreeToken = Windows_X509_Store,
+        NoToken = TokenUnknown
     }
 }

@@ -1,0 +1,1 @@
+namespace DsLib.Certificates { class TmpX {} } namespace DsLib.Transport { class TmpY {} }
