@@ -107,8 +107,8 @@ namespace DsLib
             foreach (SingleResp single in basic.Responses)
             {
                 CertificateID id = single.GetCertID();
-                if (!id.SerialNumber.Equals(cert.bc.SerialNumber) || id.HashAlgOid != Digests.Map(hashOid)) continue;
-                if (!Arrays.AreEqual(id.GetIssuerNameHash(), Digests.Hash(hashOid, cert.bc.IssuerDN.GetEncoded()))) continue;
+                if (!id.SerialNumber.Equals(cert.bc.SerialNumber) || Digests.Map(id.HashAlgOid) != Digests.Map(hashOid)) continue;
+                if (!Arrays.AreEqual(id.GetIssuerNameHash(), Digests.Hash(id.HashAlgOid, cert.bc.IssuerDN.GetEncoded()))) continue;
                 thisUpdate = single.ThisUpdate.ToLocalTime();
                 object status = single.GetCertStatus();
                 if (status == CertificateStatus.Good) { reason = 0; return 0; }
