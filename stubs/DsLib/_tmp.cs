@@ -1,1 +1,0 @@
-namespace DsLib.Certificates { class TmpX {} } namespace DsLib.Transport { class TmpY {} }
