@@ -1,0 +1,12 @@
+using System;
+
+namespace SydaRix.Classes
+{
+    /// <summary>
+    /// заявка (поручение) по принятому тикету
+    /// </summary>
+    [Serializable]
+    public class cApplication
+    {
+    }
+}
