@@ -5,7 +5,6 @@ using System.Net;//for status code
 using System.Net.Security;//for certificate validation callback
 using System.Security.Cryptography.X509Certificates;//for X509Certificate2 
 using System.Security.Cryptography;
-using Cl3ClientLib3;
 
 namespace SydaRix
 {

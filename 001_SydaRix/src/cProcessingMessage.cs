@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using System.ServiceModel;
 using System.Xml.Schema;
-using Cl3ClientLib;
 using SydaRix.Classes;
-using ISydaRix;
 using VelraRa;
 
 namespace SydaRix
