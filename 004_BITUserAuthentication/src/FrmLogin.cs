@@ -9,6 +9,7 @@ using ElveRel;
 using ElveRel.Token318;
 using ElveRel.Token337;
 using System.Security.Cryptography.X509Certificates;
+using TokenCommon = ElveRel.TokenCommon;
 
 namespace BITUserAuthentication
 {
@@ -334,7 +335,7 @@ namespace BITUserAuthentication
 
 				// Nothing is loaded while there is no device list or the binding has no current
 				// item, which can happen during binding setup.
-				bool b = (this.lstTokenDevices == null || this.lstTokenDevices.Count <= 0 || this.bindSrcTokenDevices.DataSource == null || this.bindSrcTokenDevices.Current == null);
+				bool b = (this.lstTokenDevices == null || this.lstTokenDevices.Count <= 0 || this.bindSrcTokenDevices.DataSource == null || this.bindSrcTokenDevices.Position < 0 || this.bindSrcTokenDevices.Current == null);
 				if (b)
 				{
 					return;
@@ -425,7 +426,7 @@ namespace BITUserAuthentication
 
 				// Only one certificate is read from a 318 card, so the list here holds at most one
 				// entry.
-				byte[] cert = NKICard.Instance.GetSertRawFromNKI(strCardName, (byte)0x01, ref strErrorLocal);
+				byte[] cert = NKICard.Instance.GetSertRawFromNKI(strCardName, (byte)0x01, out strErrorLocal);
 
 				// This tests strError, which is still empty at this point, so only a null result
 				// leads to the error branch; strErrorLocal is only read there.
@@ -789,7 +790,7 @@ namespace BITUserAuthentication
 				{
 					// In stub mode the PIN is never checked against a device, so any PIN passes
 					// this step.
-					b = this.bIsStub || CryptoService.CheckPin(cDev.DeviceType, strCardPin, cDev.UsbSlot, ref strError);
+					b = this.bIsStub || CryptoService.CheckPin(cDev.DeviceType, strCardPin, cDev.UsbSlot, out strError);
 					if (!b)
 					{
 						this.DialogResult = DialogResult.None;
