@@ -16,7 +16,6 @@ namespace ElveRel
     {
         private readonly TokenMediaType tkMediaType;
         private readonly string strPIN;
-        private readonly int nSlotID;
         private readonly SoftToken token;
         private PrivateKey privKey;
 
@@ -24,7 +23,6 @@ namespace ElveRel
         {
             this.tkMediaType = tkMediaType;
             this.strPIN = strPIN;
-            this.nSlotID = nSlotID;
             token = SoftToken.Open((uint)nSlotID);
         }
 
