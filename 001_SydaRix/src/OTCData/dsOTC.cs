@@ -65,15 +65,31 @@ namespace SydaRix.OTCData.dsOTCTableAdapters
                 "strToBrokerID", strToBrokerID, "rawMessage", rawMessage, "rawSign", rawSign, "IsSigned", IsSigned);
         }
 
-        /// <summary>вызов процедуры; параметры - пары имя, значение (null - DBNull)</summary>
-        int Execute(string strProcedure, params object[] parameters)
+        /// <summary>вход: АРМ, брокер и его название по логину и паролю (ID_Arm null - любой АРМ этого логина)</summary>
+        public DataTable spLogin(string ID_Arm, string Login, string Password)
         {
-            using (MySqlCommand cmd = new MySqlCommand(strProcedure, Connection))
-            {
-                cmd.CommandType = CommandType.StoredProcedure;
-                for (int i = 0; i < parameters.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
+            return Fill(new DataTable("spLogin"), "spLogin", "ID_Arm", ID_Arm, "Login", Login, "Password", Password);
+        }
 
+        public int spChangePassword(string ID_Arm, string Login, string Password, string NewPassword)
+        {
+            return Execute("spChangePassword", "ID_Arm", ID_Arm, "Login", Login, "Password", Password, "NewPassword", NewPassword);
+        }
+
+        /// <summary>выборка в таблицу: процедура или запрос; параметры - пары имя, значение</summary>
+        public T Fill<T>(T table, string strCommand, params object[] parameters) where T : DataTable
+        {
+            using (MySqlCommand cmd = Command(strCommand, parameters))
+            using (MySqlDataAdapter da = new MySqlDataAdapter(cmd))
+                da.Fill(table);
+            return table;
+        }
+
+        /// <summary>вызов процедуры или запроса; параметры - пары имя, значение (null - DBNull)</summary>
+        int Execute(string strCommand, params object[] parameters)
+        {
+            using (MySqlCommand cmd = Command(strCommand, parameters))
+            {
                 bool bOpened = Connection.State != ConnectionState.Open;
                 if (bOpened) Connection.Open();
                 try
@@ -85,6 +101,15 @@ namespace SydaRix.OTCData.dsOTCTableAdapters
                     if (bOpened) Connection.Close();
                 }
             }
+        }
+
+        MySqlCommand Command(string strCommand, object[] parameters)
+        {
+            MySqlCommand cmd = new MySqlCommand(strCommand, Connection);
+            cmd.CommandType = strCommand.Contains(" ") ? CommandType.Text : CommandType.StoredProcedure;
+            for (int i = 0; i < parameters.Length; i += 2)
+                cmd.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
+            return cmd;
         }
 
         public void Dispose()
