@@ -49,7 +49,7 @@ public class ServerFixture : IDisposable
     {
         Run("kill", "-INT " + server.Id);
         if (!server.WaitForExit(10000)) server.Kill();
-        Run("bash", "stubs/start-ldap.sh stop");
+        Run("bash", "-c \"kill $(cat stubs/pki/ldap/slapd.pid)\"");
     }
 }
 
