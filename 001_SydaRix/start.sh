@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the server with its stand-ins: MariaDB (loads sql/SydaRix.sql the first time), slapd (stubs/start-ldap.sh),
-# then SydaRix.exe in the foreground (Ctrl+C stops it). Build first: dotnet build OTC.slnx
+# then SydaRix.exe in the foreground (Enter stops it). Build first: dotnet build OTC.slnx
 set -euo pipefail
 cd "$(dirname "$0")/.."
 mariadb -e 'SELECT 1' >/dev/null 2>&1 || service mariadb start

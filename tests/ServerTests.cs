@@ -9,7 +9,7 @@ using VelraRa;
 using Xunit;
 
 /// <summary>The server as the README starts it: the database reloaded from 001_SydaRix/sql/SydaRix.sql (MariaDB
-/// running), the directory from stubs/start-ldap.sh, SydaRix.exe on 127.0.0.1:8731; stopped with SIGINT.</summary>
+/// running), the directory from stubs/start-ldap.sh, SydaRix.exe on 127.0.0.1:8731; stopped with a line on its input.</summary>
 public class ServerFixture : IDisposable
 {
     public static readonly string Root = Path.GetFullPath(Path.Combine(Pki.Dir, "..", ".."));
@@ -21,7 +21,7 @@ public class ServerFixture : IDisposable
         Run("bash", "stubs/start-ldap.sh");
         string cfg = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name;
         string dir = Path.Combine(Root, "001_SydaRix", "bin", cfg, "net48");
-        server = Process.Start(new ProcessStartInfo("mono", "SydaRix.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true });
+        server = Process.Start(new ProcessStartInfo("mono", "SydaRix.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
         string line;
         while ((line = server.StandardOutput.ReadLine()) != null && !line.StartsWith("SydaRix started")) { }
         if (line == null) throw new InvalidOperationException("SydaRix.exe did not start");
@@ -47,8 +47,8 @@ public class ServerFixture : IDisposable
 
     public void Dispose()
     {
-        Run("kill", "-INT " + server.Id);
-        if (!server.WaitForExit(10000)) server.Kill();
+        server.StandardInput.WriteLine();
+        Assert.True(server.WaitForExit(10000), "SydaRix.exe did not stop");
         Run("bash", "-c \"kill $(cat stubs/pki/ldap/slapd.pid)\"");
     }
 }

@@ -6,7 +6,7 @@ using SydaRix.Properties;
 namespace SydaRix
 {
     /// <summary>
-    /// сервер SydaRix: служба на wsHttpBinding по адресу ServiceUri; остановка - Ctrl+C (SIGINT)
+    /// сервер SydaRix: служба на wsHttpBinding по адресу ServiceUri; остановка - Enter (строка на входе) или Ctrl+C
     /// </summary>
     static class Program
     {
@@ -30,6 +30,8 @@ namespace SydaRix
             using (ManualResetEvent evtStop = new ManualResetEvent(false))
             {
                 Console.CancelKeyPress += (s, e) => { e.Cancel = true; evtStop.Set(); };
+                // Конец входа (запуск в фоне) сервер не останавливает.
+                new Thread(() => { if (Console.ReadLine() != null) evtStop.Set(); }) { IsBackground = true }.Start();
                 ServiceHost host = new ServiceHost(typeof(SydaRixService), new Uri(Settings.Default.ServiceUri));
                 host.AddServiceEndpoint(typeof(ISydaRixService), binding, "");
                 host.Open();

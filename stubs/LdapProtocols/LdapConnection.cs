@@ -17,7 +17,10 @@ namespace System.DirectoryServices.Protocols
 
     public class LdapConnection : IDisposable
     {
-        readonly Novell.Directory.Ldap.LdapConnection conn = new Novell.Directory.Ldap.LdapConnection();
+        // One open connection per server and bind, kept for reuse: Novell's Disconnect races its reader
+        // thread, whose ObjectDisposedException ends the process.
+        static readonly Dictionary<string, Novell.Directory.Ldap.LdapConnection> pool = new Dictionary<string, Novell.Directory.Ldap.LdapConnection>();
+        Novell.Directory.Ldap.LdapConnection conn;
         readonly string host;
         readonly int port = 389;
         NetworkCredential credential;
@@ -35,22 +38,33 @@ namespace System.DirectoryServices.Protocols
 
         public void Bind()
         {
-            if (!conn.Connected) conn.Connect(host, port);
-            if (AuthType == AuthType.Basic) conn.Bind(3, credential.UserName, credential.Password);
+            string key = host + ":" + port + (AuthType == AuthType.Basic ? "|" + credential.UserName + "|" + credential.Password : "");
+            lock (pool)
+            {
+                if (pool.TryGetValue(key, out conn) && conn.Connected) return;
+                conn = new Novell.Directory.Ldap.LdapConnection();
+                conn.Connect(host, port);
+                if (AuthType == AuthType.Basic) conn.Bind(3, credential.UserName, credential.Password);
+                pool[key] = conn;
+            }
         }
 
         public DirectoryResponse SendRequest(SearchRequest request)
         {
-            if (!conn.Connected) Bind();
+            if (conn == null) Bind();
             string filter = request.Filter.StartsWith("(") ? request.Filter : "(" + request.Filter + ")";
-            LdapSearchResults results = conn.Search(request.DistinguishedName, (int)request.Scope, filter,
-                request.Attributes.Length == 0 ? null : request.Attributes, false);
             List<SearchResultEntry> entries = new List<SearchResultEntry>();
-            while (results.hasMore()) entries.Add(new SearchResultEntry(results.next()));
+            lock (conn)
+            {
+                LdapSearchResults results = conn.Search(request.DistinguishedName, (int)request.Scope, filter,
+                    request.Attributes.Length == 0 ? null : request.Attributes, false);
+                while (results.hasMore()) entries.Add(new SearchResultEntry(results.next()));
+            }
             return new SearchResponse { Entries = entries };
         }
 
-        public void Dispose() { if (conn.Connected) conn.Disconnect(); }
+        /// <summary>The connection stays open in the pool.</summary>
+        public void Dispose() { }
     }
 
     public class SearchRequest
