@@ -9,5 +9,9 @@ namespace SydaRix.Classes
     public class cMoneyAccount
     {
         public string ID_Broker;
+        public int ID_Account;//меньше 1 - новый счет
+        public int ClientID;//меньше 1 - счет брокера
+        public string MFO;
+        public string BankAccNo;
     }
 }

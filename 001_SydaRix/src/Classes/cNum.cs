@@ -8,5 +8,7 @@ namespace SydaRix.Classes
     [Serializable]
     public class cNum
     {
+        public int JournalID;
+        public string Num;//пусто - номер назначает сервер
     }
 }

@@ -334,7 +334,7 @@ namespace SydaRix.OTCData
         [Serializable]
         public class tblJournalContractsDataTable : Table<tblJournalContractsRow>
         {
-            public tblJournalContractsDataTable() : base("tblJournalContracts", "JournalID", I, "Num", S, "ContractDate", T,
+            public tblJournalContractsDataTable() : base("tblJournalContracts", "JournalID", I, "AcceptedTicketID", L, "Num", S, "ContractDate", T,
                 "EmmitName", S, "EMMIT_EDRP", S, "ISIN", S, "PaperTypeName", S, "PAPERS_COS", M, "PAPERS_COSText", S,
                 "NominalSumm", M, "NominalSummText", S, "Price", D, "Quantity", L, "QuantityText", S, "SUMM", M, "SUMMText", S,
                 "AskBrokerID", S, "AskBrokerName", S, "AskEDRPOU", S, "AskLicenseText", S, "AskLawerAddress", S, "AskPassport", S,
@@ -429,14 +429,14 @@ namespace SydaRix.OTCData
         public class tblJournalContractMailDataTable : Table<DataRow>
         {
             public tblJournalContractMailDataTable() : base("tblJournalContractMail", "AcceptedTicketID", L, "MailGUID", S,
-                "FileGUID", S, "FileName", S) { }
+                "FileGUID", S, "FileName", S, "ID_BrokerOTC", S, "BrokerName", S, "IsBuy", B, "CreateDate", T) { }
             protected tblJournalContractMailDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
         }
 
         [Serializable]
         public class tblListingBrokersAddDataTable : Table<DataRow>
         {
-            public tblListingBrokersAddDataTable() : base("tblListingBrokersAdd", "ID_Listing", I, "ID_BrokerOTC", S) { }
+            public tblListingBrokersAddDataTable() : base("tblListingBrokersAdd", "ID_Listing", I, "ID_BrokerOTC", S, "AddDate", T) { }
             protected tblListingBrokersAddDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
         }
 
@@ -477,7 +477,10 @@ namespace SydaRix.OTCData
             public tblTicketDataTable() : base("tblTicket", "TicketID", L, "ID_BrokerOTC", S, "BrokerName", S, "ListingID", I,
                 "IsBuy", B, "Price", D, "Quantity", L, "MarketPlaceID", I, "MarketPlaceNameLawer", S, "TermDelivery", T,
                 "TermPayment", T, "PeriodFrom", T, "PeriodTo", T, "IsAddressToBroker", B, "IsCCP", B, "NKD", D, "NKD2", D,
-                "RepoPeriod", I, "RepoRate", D, "RepoRateSum", M, "Price2", D, "TermPart2", T) { }
+                "RepoPeriod", I, "RepoRate", D, "RepoRateSum", M, "Price2", D, "TermPart2", T, "BrokerTicket", S, "BrokerEDRPOU", S,
+                "TICKER", S, "ISIN", S, "EMMIT_NAME", S, "EMMIT_EDRP", S, "Series", S, "CurrencyCode", S, "PaperTypeName", S,
+                "PaperTypeID", I, "MarketPlaceName", S, "StockExchangeName", S, "OrderTypeID", I, "MainTicketID", L, "CreateDate", T,
+                "ClientName", S, "ClientCode", S) { }
             protected tblTicketDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
         }
 

@@ -25,13 +25,19 @@ namespace SydaRix.OTCData.dsOTCTableAdapters
     public class QueriesTableAdapter : IDisposable
     {
         MySqlConnection _connection;
+        readonly string _connectionString = SydaRix.Properties.Settings.Default.OTCConnString;
+
+        public QueriesTableAdapter() { }
+
+        /// <summary>другая БД (MILEZOConnString - БД биржи)</summary>
+        public QueriesTableAdapter(string connectionString) { _connectionString = connectionString; }
 
         public MySqlConnection Connection
         {
             get
             {
                 if (_connection == null)
-                    _connection = new MySqlConnection(SydaRix.Properties.Settings.Default.OTCConnString);
+                    _connection = new MySqlConnection(_connectionString);
                 return _connection;
             }
         }
@@ -76,17 +82,21 @@ namespace SydaRix.OTCData.dsOTCTableAdapters
             return Execute("spChangePassword", "ID_Arm", ID_Arm, "Login", Login, "Password", Password, "NewPassword", NewPassword);
         }
 
-        /// <summary>выборка в таблицу: процедура или запрос; параметры - пары имя, значение</summary>
+        /// <summary>выборка в таблицу: процедура или запрос; параметры - пары имя, значение.
+        /// В таблицу с колонками попадают только ее колонки.</summary>
         public T Fill<T>(T table, string strCommand, params object[] parameters) where T : DataTable
         {
             using (MySqlCommand cmd = Command(strCommand, parameters))
             using (MySqlDataAdapter da = new MySqlDataAdapter(cmd))
+            {
+                if (table.Columns.Count > 0) da.MissingSchemaAction = MissingSchemaAction.Ignore;
                 da.Fill(table);
+            }
             return table;
         }
 
         /// <summary>вызов процедуры или запроса; параметры - пары имя, значение (null - DBNull)</summary>
-        int Execute(string strCommand, params object[] parameters)
+        public int Execute(string strCommand, params object[] parameters)
         {
             using (MySqlCommand cmd = Command(strCommand, parameters))
             {
