@@ -108,6 +108,9 @@ namespace SolveTo
             WSHttpBinding binding = (WSHttpBinding)cnlFactory.Endpoint.Binding;
 
             binding.Security.Mode = SecurityMode.None;
+            // квоты задаются здесь: под Mono bindingConfiguration для wsHttpBinding в app.config не работает
+            binding.MaxReceivedMessageSize = int.MaxValue;
+            binding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
             
             if (!Settings.Default.IsUseProxy)
             {
@@ -229,7 +232,7 @@ namespace SolveTo
             {
                 cMail.BrokerID = structLoginData.ID_Broker_OTC;
                 cMail.BrokerName = structLoginData.BrokerName;
-                byte[] bDataToSend = CSecure.PackSignMsg(cMail, structLoginData.SessionKey, structLoginData.SessionKey, ref strError);
+                byte[] bDataToSend = CSecure.PackSignMsg(cMail, structLoginData.SessionKey, structLoginData.SessionKey, out strError);
                 if (bDataToSend == null || bDataToSend.Length < 1) return false;
 
                 if (!GetService().AddMailContract(structLoginData.ID_Arm_OTC, bDataToSend, ref strError)) throw new Exception(strError);
@@ -254,7 +257,7 @@ namespace SolveTo
                 cRemove.ApplicationID = ApplicationID;
                 cRemove.ID_BrokerOTC = structLoginData.ID_Broker_OTC;
                 cRemove.strMessage = strMessage;
-                byte[] bDataToSend = CSecure.PackSignMsg(cRemove, structLoginData.SessionKey, structLoginData.SessionKey, ref strError);
+                byte[] bDataToSend = CSecure.PackSignMsg(cRemove, structLoginData.SessionKey, structLoginData.SessionKey, out strError);
                 if (bDataToSend == null || bDataToSend.Length < 1) return false;
 
                 if (!GetService().RemoveApplication(structLoginData.ID_Arm_OTC, bDataToSend, ref strError)) throw new Exception(strError);
@@ -338,7 +341,7 @@ namespace SolveTo
             }
             try
             {
-                byte[] bDataToSend = CSecure.PackSignMsg(cApp, structLoginData.SessionKey, structLoginData.SessionKey, ref strErr);
+                byte[] bDataToSend = CSecure.PackSignMsg(cApp, structLoginData.SessionKey, structLoginData.SessionKey, out strErr);
                 if (bDataToSend == null) return false;
                 return GetService().SendApplication(structLoginData.ID_Arm_OTC, bDataToSend, ref strErr);
             }

@@ -5,7 +5,7 @@ using System.Threading;
 using SolveTo.DataLayer;
 using SolveTo.Trade;
 using System.Runtime.InteropServices;
-using SolveTo.Support.Messenger;
+using static SolveTo.Support.Messenger;
 using SolveTo.Support;
 using SolveTo.Clients;
 using SolveTo.Accounts;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using UIConfig;
-using SydaRix.OTCData.dsIOTCTableAdapters;
 using SolveTo.DataLayer;
 
 namespace SolveTo.Trade

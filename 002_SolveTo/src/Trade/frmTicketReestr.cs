@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using SolveTo.DataLayer;
 using SydaRix.OTCData;
 using SolveTo.Support;
-using UIConfig.UserConfiguration;
+using static UIConfig.UserConfiguration;
 using System.Xml.Xsl;
 using System.IO;
 using System.Xml;
