@@ -170,7 +170,7 @@ namespace SolveTo
                 ipa = IPAddress.Parse("203.0.113.10");
             }
 
-            return string.Format("http://{0}:{1}/SydaRix.ISydaRixService/", ipa, nPort);
+            return string.Format("http://{0}:{1}/SydaRix/", ipa, nPort);
         }
 
         #region -- ISydaRixService --

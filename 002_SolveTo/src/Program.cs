@@ -24,6 +24,9 @@ namespace SolveTo
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Сервис вызывается синхронно из окон; под Mono WCF отдает завершение ответа в контекст окна,
+            // и вызов из потока окна ждал бы сам себя: контекст синхронизации окон не ставится.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             CLogger.strFileName = Path.Combine(Application.StartupPath, "SolveTo.log");
 
             using (FrmLogin frmLogin = new FrmLogin("ru-RU"))
