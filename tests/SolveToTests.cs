@@ -84,10 +84,13 @@ public class SolveToMarketTests
     }
 }
 
+/// <summary>Runs on an STA thread set up as Program.Main sets up the program's: no WinForms synchronization context
+/// (Mono's WCF would post the service's answer to it and a call from the window's thread would wait for ever).</summary>
 static class Sta
 {
     public static void Run(Action action)
     {
+        WindowsFormsSynchronizationContext.AutoInstall = false;
         Exception error = null;
         Thread t = new Thread(() => { try { action(); } catch (Exception ex) { error = ex; } });
         t.SetApartmentState(ApartmentState.STA);
@@ -146,5 +149,52 @@ public class SolveToLayoutTests
             UIConfig.UserConfiguration.Configuration.ClearConfig();
             Assert.False(UIConfig.UserConfiguration.Configuration.GetDgvConfiguration("frmTest.dtg", grid()));
         });
+    }
+}
+
+/// <summary>The program's own start against the server: login, main window, reference data, securities list, close.</summary>
+[Collection("server")]
+public class SolveToProgramTests
+{
+    static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
+    static void Click(object o, string handler) { o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty }); }
+
+    [Fact]
+    public void LoginWithCertificateOpensSignedMainWindowAndClosingLogsOut()
+    {
+        Sta.Run(() =>
+        {
+            string error;
+            DsLib.Certificate cert = new DsLib.Certificate(System.IO.File.ReadAllBytes(System.IO.Path.Combine(Pki.Dir, "broker1.cer")));
+            Assert.True(Program.Login(1, ElveRel.TokenCommon.TokenMediaType.Avtor337chip, cert, "Avtor 337 USB #1", "12345678", "broker1", "password1", out error), error);
+            string arm = DataServiceLayer.Instance.structLoginData.ID_Arm_OTC;
+            Assert.Equal(16, DataServiceLayer.Instance.structLoginData.SessionKey.Length);
+            using (frmMain main = Program._frmMain = new frmMain())
+            {
+                main.Show();
+                Application.DoEvents();
+                Assert.EndsWith(" ТОВ \"Брокер Один\" (ЦИФРОВАЯ ПОДПИСЬ)", main.Text);
+                cDataLayer.tblListing.Clear();
+                Click(main, "tsbUpdateAllToolStripMenuItem_Click");           // Обновить справочники
+                Assert.Equal(4, cDataLayer.tblListing.Count);
+                Click(main, "tsbListing_Click");                              // Список ЦБ
+                frmListing listing = main.MdiChildren.OfType<frmListing>().Single();
+                Field<ToolStripTextBox>(listing, "txtFilter").Text = "UA2000000002";
+                Assert.Equal(1, Field<BindingSource>(listing, "bsListing").Count);
+                Click(listing, "tsbUpdate_Click");
+                Assert.Equal(1, Field<BindingSource>(listing, "bsListing").Count);
+                main.Close();
+            }
+            Assert.False(ServerFixture.Service().ChangePassword(arm, null, null, null, out error));
+            Assert.Contains("не найдена", error);
+        });
+    }
+
+    [Fact]
+    public void FailedLoginWithoutCertificateGivesTheServersMessage()
+    {
+        string error;
+        Assert.False(Program.LoginWithoutCert("broker1", "wrong", out error));
+        Assert.Equal("Неверный логин или пароль", error);
     }
 }
