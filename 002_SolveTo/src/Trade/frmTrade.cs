@@ -480,6 +480,9 @@ namespace SolveTo.Trade
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono: строки виртуальной таблицы, заданные на скрытой вкладке, не показываются - число строк задается заново
+            dtgTickets.RowCount = dtgTicketsGroup.RowCount = 0;
+            UpdatePublicData();
             if(tabControl1.SelectedTab == tpMarketGroup)
             {
                 tsbMessageToBroker.Visible = false;
