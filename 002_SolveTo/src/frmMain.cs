@@ -175,7 +175,7 @@ namespace SolveTo
                 }
 
             foreach (KeepedFormState st in state.DependFormsStates)
-                if (st.FormType.ToString() == "SolveTo.Trade.frmOwnApplication")
+                if (st.FormType.ToString() == "SolveTo.Trade.frmOwnTicket")
                 {
                     // ShowOwnAppForm activates an open window instead of creating one, so
                     // duplicate saved states fill the same single window.
