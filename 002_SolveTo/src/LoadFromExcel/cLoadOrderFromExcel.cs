@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using OleDB = System.Data.OleDb;
+using OleDB = JetOleDb;
 using SolveTo.OTCLineInput;
-using SolveTo.SecureLine;
-using eOTCClientCore;
 
 
 namespace SolveTo.LoadFromExcel
