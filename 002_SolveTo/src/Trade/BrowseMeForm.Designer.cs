@@ -97,6 +97,7 @@ namespace SolveTo.Trade
             this.Controls.Add(this.wbDocument);
             this.Controls.Add(this.toolStrip1);
             this.Name = "BrowseMeForm";
+            this.Shown += new System.EventHandler(this.BrowseMeForm_Shown);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

@@ -42,6 +42,11 @@ namespace SolveTo.Trade
             return Regex.Replace(s, @"[ ]*\r\n[ \t]*", "\r\n").Trim();
         }
 
+        private void BrowseMeForm_Shown(object sender, EventArgs e)
+        {
+            txtDocument.Select(0, 0);
+        }
+
         private void tsbPrint_Click(object sender, EventArgs e)
         {
             if (wbDocument.Visible)
