@@ -12,10 +12,10 @@ using Xunit;
 /// The rules under the trading jobs, through SolveTo's own classes: an order filled from a market or
 /// own ticket (accept, counter quote), accrued coupon income and repo values, quote checks, the sheet
 /// rows of an .xls import, the contract mail's tech info. The reference lists are cDataLayer's shared
-/// tables, filled here as the server would.
+/// tables, filled here as the server would, and emptied after each test for the other tests of the collection.
 /// </summary>
 [Collection("solveto")]
-public class SolveToTradeTests
+public class SolveToTradeTests : IDisposable
 {
     static readonly DateTime Today = DateTime.Now.Date;
 
@@ -27,6 +27,11 @@ public class SolveToTradeTests
         AddListing(2, "UA2000000002", true, new DateTime(2024, 1, 15));
         foreach (object[] mp in new[] { new object[] { 1, "Внебиржевой рынок" }, new object[] { 2, "Биржевой рынок" }, new object[] { 3, "Рынок РЕПО" } })
             cDataLayer.tblMarketPlaces.Rows.Add(mp);
+    }
+
+    public void Dispose()
+    {
+        cDataLayer.dsOTC.Clear();
     }
 
     static void AddListing(int id, string isin, bool fixedRate, DateTime emmit)
