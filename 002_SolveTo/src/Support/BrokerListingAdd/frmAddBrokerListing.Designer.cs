@@ -17,10 +17,10 @@ namespace SolveTo.Support.BrokerListingAdd
 
         private void InitializeComponent()
         {
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.tslOnDate = new System.Windows.Forms.ToolStripLabel();
-            this.tsbUpdate = new System.Windows.Forms.ToolStripButton();
+            this.pnlDate = new System.Windows.Forms.Panel();
+            this.lblOnDate = new System.Windows.Forms.Label();
             this.dtpOnDate = new System.Windows.Forms.DateTimePicker();
+            this.btnUpdate = new System.Windows.Forms.Button();
             this.dtgListingAdd = new System.Windows.Forms.DataGridView();
             this.colTICKER = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colISIN = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -28,41 +28,44 @@ namespace SolveTo.Support.BrokerListingAdd
             this.colID_BrokerOTC = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colBrokerName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colAddDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.toolStrip1.SuspendLayout();
+            this.pnlDate.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dtgListingAdd)).BeginInit();
             this.SuspendLayout();
             // 
-            // toolStrip1
+            // pnlDate
             // 
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tslOnDate,
-            this.tsbUpdate});
-            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
-            this.toolStrip1.Size = new System.Drawing.Size(684, 25);
-            this.toolStrip1.Text = "toolStrip1";
-            this.toolStrip1.Name = "toolStrip1";
+            this.pnlDate.Controls.Add(this.lblOnDate);
+            this.pnlDate.Controls.Add(this.dtpOnDate);
+            this.pnlDate.Controls.Add(this.btnUpdate);
+            this.pnlDate.Location = new System.Drawing.Point(0, 0);
+            this.pnlDate.Size = new System.Drawing.Size(684, 32);
+            this.pnlDate.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlDate.TabIndex = 0;
+            this.pnlDate.Name = "pnlDate";
             // 
-            // tslOnDate
+            // lblOnDate
             // 
-            this.tslOnDate.Size = new System.Drawing.Size(60, 22);
-            this.tslOnDate.Text = "На дату";
-            this.tslOnDate.Name = "tslOnDate";
-            // 
-            // tsbUpdate
-            // 
-            this.tsbUpdate.Size = new System.Drawing.Size(65, 22);
-            this.tsbUpdate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.tsbUpdate.Text = "Обновить";
-            this.tsbUpdate.Name = "tsbUpdate";
-            this.tsbUpdate.Click += new System.EventHandler(this.tsbUpdate_Click);
+            this.lblOnDate.Location = new System.Drawing.Point(8, 9);
+            this.lblOnDate.AutoSize = true;
+            this.lblOnDate.Text = "На дату";
+            this.lblOnDate.Name = "lblOnDate";
             // 
             // dtpOnDate
             // 
-            this.dtpOnDate.Location = new System.Drawing.Point(70, 2);
+            this.dtpOnDate.Location = new System.Drawing.Point(60, 5);
             this.dtpOnDate.Size = new System.Drawing.Size(100, 20);
             this.dtpOnDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtpOnDate.TabIndex = 0;
+            this.dtpOnDate.TabIndex = 1;
             this.dtpOnDate.Name = "dtpOnDate";
+            // 
+            // btnUpdate
+            // 
+            this.btnUpdate.Location = new System.Drawing.Point(168, 3);
+            this.btnUpdate.Size = new System.Drawing.Size(80, 25);
+            this.btnUpdate.Text = "Обновить";
+            this.btnUpdate.TabIndex = 2;
+            this.btnUpdate.Name = "btnUpdate";
+            this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
             // 
             // dtgListingAdd
             // 
@@ -73,8 +76,8 @@ namespace SolveTo.Support.BrokerListingAdd
             this.colID_BrokerOTC,
             this.colBrokerName,
             this.colAddDate});
-            this.dtgListingAdd.Location = new System.Drawing.Point(0, 25);
-            this.dtgListingAdd.Size = new System.Drawing.Size(684, 337);
+            this.dtgListingAdd.Location = new System.Drawing.Point(0, 32);
+            this.dtgListingAdd.Size = new System.Drawing.Size(684, 330);
             this.dtgListingAdd.AllowUserToAddRows = false;
             this.dtgListingAdd.AllowUserToDeleteRows = false;
             this.dtgListingAdd.ReadOnly = true;
@@ -82,7 +85,7 @@ namespace SolveTo.Support.BrokerListingAdd
             this.dtgListingAdd.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dtgListingAdd.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dtgListingAdd.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dtgListingAdd.TabIndex = 1;
+            this.dtgListingAdd.TabIndex = 3;
             this.dtgListingAdd.Name = "dtgListingAdd";
             // 
             // colTICKER
@@ -142,23 +145,22 @@ namespace SolveTo.Support.BrokerListingAdd
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Дополнения брокеров к листингу";
             this.Controls.Add(this.dtgListingAdd);
-            this.Controls.Add(this.dtpOnDate);
-            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.pnlDate);
             this.Name = "frmAddBrokerListing";
             this.Load += new System.EventHandler(this.frmAddBrokerListing_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dtgListingAdd)).EndInit();
-            this.toolStrip1.ResumeLayout(false);
-            this.toolStrip1.PerformLayout();
+            this.pnlDate.ResumeLayout(false);
+            this.pnlDate.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         #endregion
 
-        private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripLabel tslOnDate;
-        private System.Windows.Forms.ToolStripButton tsbUpdate;
+        private System.Windows.Forms.Panel pnlDate;
+        private System.Windows.Forms.Label lblOnDate;
         private System.Windows.Forms.DateTimePicker dtpOnDate;
+        private System.Windows.Forms.Button btnUpdate;
         private System.Windows.Forms.DataGridView dtgListingAdd;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTICKER;
         private System.Windows.Forms.DataGridViewTextBoxColumn colISIN;

@@ -29,10 +29,10 @@ namespace SolveTo.Support.BrokerListingAdd
 
         private void frmAddBrokerListing_Load(object sender, EventArgs e)
         {
-            tsbUpdate_Click(null, null);
+            btnUpdate_Click(null, null);
         }
 
-        private void tsbUpdate_Click(object sender, EventArgs e)
+        private void btnUpdate_Click(object sender, EventArgs e)
         {
             tblAdd.Clear();
             SydaRix.OTCData.dsIOTC.tblListingBrokersAddDataTable tbl = cDataLayer.GetSecureListingBrokersAdd(dtpOnDate.Value.Date);
