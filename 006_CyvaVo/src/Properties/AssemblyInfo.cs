@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// Тесты проверяют буфер сообщений (MILEZOMessage) и окна чата.
+[assembly: InternalsVisibleTo("Tests")]

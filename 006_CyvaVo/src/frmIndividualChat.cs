@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace CyvaVo
+{
+    /// <summary>
+    /// Переписка с одним брокером (Tag - код брокера).
+    /// </summary>
+    public partial class frmIndividualChat : Form
+    {
+        readonly string BrokerID;
+
+        /// <summary>
+        /// Конструктор
+        /// </summary>
+        /// <param name="BrokerID">Код брокера-собеседника.</param>
+        /// <param name="BrokerName">Наименование брокера.</param>
+        public frmIndividualChat(string BrokerID, string BrokerName)
+        {
+            InitializeComponent();
+            this.BrokerID = BrokerID;
+            this.Tag = BrokerID;
+            this.Text = "Чат: " + BrokerName;
+            dtpFrom.Value = DateTime.Today;
+            dtpTo.Value = DateTime.Today;
+            ShowMessages(MILEZOMessage.getMessages(BrokerID));
+        }
+
+        /// <summary>
+        /// Показать полученное сообщение.
+        /// </summary>
+        internal void ShowMessage(MILEZOMessage msg)
+        {
+            rtbChat.SelectionStart = rtbChat.TextLength;
+            rtbChat.SelectionColor = (msg.strFromBrokerID == FrmMessenger.strBrokerID) ? Color.Blue : Color.DarkRed;
+            rtbChat.AppendText(msg.dtMessage.ToString("dd.MM.yyyy HH:mm:ss") + " " + msg.strFromName + ":" + Environment.NewLine);
+            rtbChat.SelectionColor = rtbChat.ForeColor;
+            rtbChat.AppendText(msg.strText + Environment.NewLine);
+            rtbChat.ScrollToCaret();
+        }
+
+        private void ShowMessages(List<MILEZOMessage> lst)
+        {
+            rtbChat.Clear();
+            if (lst != null)
+                foreach (MILEZOMessage msg in lst)
+                    ShowMessage(msg);
+        }
+
+        private void btnSend_Click(object sender, EventArgs e)
+        {
+            // Пустое сообщение не отправляется.
+            if (txtMessage.Text.Trim() == String.Empty)
+                return;
+            MILEZOMessage msg = new MILEZOMessage();
+            msg.dtMessage = DateTime.Now;
+            msg.strText = txtMessage.Text.Trim();
+            msg.strFromBrokerID = FrmMessenger.strBrokerID;
+            msg.strToBrokerID = BrokerID;
+            FrmMessenger.SendMessage(msg);
+            txtMessage.Clear();
+            txtMessage.Focus();
+        }
+
+        private void btnHistory_Click(object sender, EventArgs e)
+        {
+            // История за период из хранилища программы.
+            if (MILEZOMessage.DelegateMessages != null)
+                ShowMessages(MILEZOMessage.DelegateMessages(FrmMessenger.strBrokerID, BrokerID, dtpFrom.Value, dtpTo.Value));
+        }
+
+        private void btnLast_Click(object sender, EventArgs e)
+        {
+            ShowMessages(MILEZOMessage.getMessages(BrokerID));
+        }
+    }
+}
