@@ -32,7 +32,7 @@ namespace CyvaVo
             this.tsbOpenChat});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(384, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(360, 25);
             this.toolStrip1.TabIndex = 0;
             this.toolStrip1.Text = "toolStrip1";
             // 
@@ -62,7 +62,7 @@ namespace CyvaVo
             this.dtgBrokers.ReadOnly = true;
             this.dtgBrokers.RowHeadersVisible = false;
             this.dtgBrokers.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dtgBrokers.Size = new System.Drawing.Size(384, 337);
+            this.dtgBrokers.Size = new System.Drawing.Size(360, 235);
             this.dtgBrokers.TabIndex = 1;
             this.dtgBrokers.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dtgBrokers_CellDoubleClick);
             // 
@@ -98,7 +98,7 @@ namespace CyvaVo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(384, 362);
+            this.ClientSize = new System.Drawing.Size(360, 260);
             this.Controls.Add(this.dtgBrokers);
             this.Controls.Add(this.toolStrip1);
             this.Name = "FrmMessenger";

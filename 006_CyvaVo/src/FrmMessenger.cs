@@ -78,6 +78,9 @@ namespace CyvaVo
             if (frm.WindowState == FormWindowState.Minimized)
                 frm.WindowState = FormWindowState.Normal;
             frm.Activate();
+            // программа после открытия чата активирует само окно мессенджера: чат выводится поверх после этого
+            if (this.IsHandleCreated)
+                this.BeginInvoke(new MethodInvoker(frm.Activate));
             MarkNew(BrokerID, false);
         }
 

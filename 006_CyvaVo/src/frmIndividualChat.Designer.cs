@@ -41,7 +41,7 @@ namespace CyvaVo
             this.pnlHistory.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlHistory.Location = new System.Drawing.Point(0, 0);
             this.pnlHistory.Name = "pnlHistory";
-            this.pnlHistory.Size = new System.Drawing.Size(484, 30);
+            this.pnlHistory.Size = new System.Drawing.Size(460, 30);
             this.pnlHistory.TabIndex = 0;
             // 
             // lblFrom
@@ -105,7 +105,7 @@ namespace CyvaVo
             this.rtbChat.Location = new System.Drawing.Point(0, 30);
             this.rtbChat.Name = "rtbChat";
             this.rtbChat.ReadOnly = true;
-            this.rtbChat.Size = new System.Drawing.Size(484, 271);
+            this.rtbChat.Size = new System.Drawing.Size(460, 190);
             this.rtbChat.TabIndex = 1;
             this.rtbChat.Text = "";
             // 
@@ -114,9 +114,9 @@ namespace CyvaVo
             this.pnlSend.Controls.Add(this.txtMessage);
             this.pnlSend.Controls.Add(this.btnSend);
             this.pnlSend.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlSend.Location = new System.Drawing.Point(0, 301);
+            this.pnlSend.Location = new System.Drawing.Point(0, 220);
             this.pnlSend.Name = "pnlSend";
-            this.pnlSend.Size = new System.Drawing.Size(484, 60);
+            this.pnlSend.Size = new System.Drawing.Size(460, 60);
             this.pnlSend.TabIndex = 2;
             // 
             // txtMessage
@@ -126,13 +126,13 @@ namespace CyvaVo
             this.txtMessage.Multiline = true;
             this.txtMessage.Name = "txtMessage";
             this.txtMessage.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtMessage.Size = new System.Drawing.Size(399, 60);
+            this.txtMessage.Size = new System.Drawing.Size(375, 60);
             this.txtMessage.TabIndex = 0;
             // 
             // btnSend
             // 
             this.btnSend.Dock = System.Windows.Forms.DockStyle.Right;
-            this.btnSend.Location = new System.Drawing.Point(399, 0);
+            this.btnSend.Location = new System.Drawing.Point(375, 0);
             this.btnSend.Name = "btnSend";
             this.btnSend.Size = new System.Drawing.Size(85, 60);
             this.btnSend.TabIndex = 1;
@@ -144,7 +144,7 @@ namespace CyvaVo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(484, 361);
+            this.ClientSize = new System.Drawing.Size(460, 280);
             this.Controls.Add(this.rtbChat);
             this.Controls.Add(this.pnlSend);
             this.Controls.Add(this.pnlHistory);
