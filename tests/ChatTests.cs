@@ -8,9 +8,9 @@ using Xunit;
 
 /// <summary>
 /// The broker chat (CyvaVo): MILEZOMessage's buffer and the chat windows driven through their controls.
-/// The buffer and the messenger's delegates are static, hence one collection.
+/// The buffer and the messenger's delegates are static: with the program's chat (SolveToChatTests) in one collection.
 /// </summary>
-[Collection("chat")]
+[Collection("server")]
 public class ChatTests
 {
     /// <summary>Runs on a thread of its own (STA), as a window's thread.</summary>
