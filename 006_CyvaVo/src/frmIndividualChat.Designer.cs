@@ -150,6 +150,7 @@ namespace CyvaVo
             this.Controls.Add(this.pnlHistory);
             this.Name = "frmIndividualChat";
             this.Text = "Чат";
+            this.Load += new System.EventHandler(this.frmIndividualChat_Load);
             this.pnlHistory.ResumeLayout(false);
             this.pnlHistory.PerformLayout();
             this.pnlSend.ResumeLayout(false);

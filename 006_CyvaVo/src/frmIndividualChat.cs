@@ -25,6 +25,11 @@ namespace CyvaVo
             this.Text = "Чат: " + BrokerName;
             dtpFrom.Value = DateTime.Today;
             dtpTo.Value = DateTime.Today;
+        }
+
+        private void frmIndividualChat_Load(object sender, EventArgs e)
+        {
+            // последние сообщения; окно уже создано, так что цвета заголовков применяются
             ShowMessages(MILEZOMessage.getMessages(BrokerID));
         }
 
@@ -33,11 +38,13 @@ namespace CyvaVo
         /// </summary>
         internal void ShowMessage(MILEZOMessage msg)
         {
-            rtbChat.SelectionStart = rtbChat.TextLength;
+            // заголовок (время и отправитель) цветом: свои - синим, собеседника - темно-красным
+            string strHead = msg.dtMessage.ToString("dd.MM.yyyy HH:mm:ss") + " " + msg.strFromName + ":";
+            int nStart = rtbChat.TextLength;
+            rtbChat.AppendText(strHead + Environment.NewLine + msg.strText + Environment.NewLine);
+            rtbChat.Select(nStart, strHead.Length);
             rtbChat.SelectionColor = (msg.strFromBrokerID == FrmMessenger.strBrokerID) ? Color.Blue : Color.DarkRed;
-            rtbChat.AppendText(msg.dtMessage.ToString("dd.MM.yyyy HH:mm:ss") + " " + msg.strFromName + ":" + Environment.NewLine);
-            rtbChat.SelectionColor = rtbChat.ForeColor;
-            rtbChat.AppendText(msg.strText + Environment.NewLine);
+            rtbChat.Select(rtbChat.TextLength, 0);
             rtbChat.ScrollToCaret();
         }
 
