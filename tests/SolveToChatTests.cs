@@ -93,7 +93,9 @@ public class SolveToChatDeskTests
     public void Desks_chat_through_the_server()
     {
         string err;
+        DeskB b = new DeskB();
         Assert.True(Program.LoginWithoutCert("broker1", "password1", out err), err);
+        // A's messenger polls from a second after the window loads: the chat button is pressed before that
         ManualResetEvent shown = new ManualResetEvent(false);
         Thread ui = new Thread(() =>
         {
@@ -105,7 +107,6 @@ public class SolveToChatDeskTests
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
         Assert.True(shown.WaitOne(60000));
-        DeskB b = new DeskB();
         string ask = "Котировка актуальна? " + DateTime.Now.Ticks, answer = "Да, актуальна. " + DateTime.Now.Ticks;
         try
         {
