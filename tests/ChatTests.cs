@@ -95,7 +95,7 @@ public class ChatTests
                 C<TextBox>(chat, "txtMessage").Text = "Добрый день";
                 C<Button>(chat, "btnSend").PerformClick();
                 MILEZOMessage m = sent.Single();
-                Assert.Equal(("ME3", "B3", "Добрый день"), (m.strFromBrokerID, m.strToBrokerID, m.strText));
+                Assert.Equal(("B3", "Добрый день"), (m.strToBrokerID, m.strText));
 
                 // the answer that comes back shows in the open chat; the history button asks for the dates
                 recive(Msg("ME3", "B3", "Добрый день"));

@@ -94,6 +94,9 @@ public class SolveToChatDeskTests
     {
         string err;
         DeskB b = new DeskB();
+        // the server the fixture started (settings saved by other runs aside)
+        SolveTo.Properties.Settings.Default.ServerHost = "127.0.0.1";
+        SolveTo.Properties.Settings.Default.ServerPort = 8731;
         Assert.True(Program.LoginWithoutCert("broker1", "password1", out err), err);
         // A's messenger polls from a second after the window loads: the chat button is pressed before that
         ManualResetEvent shown = new ManualResetEvent(false);
