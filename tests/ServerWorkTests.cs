@@ -108,7 +108,7 @@ public class ServerWorkTests
         DataRow row = b1.Feed().Select("TicketID = " + id)[0];
         Assert.Equal("ТОВ \"Брокер Три\"", row["BrokerName"]);
         Assert.Equal("UA2000000002", row["ISIN"]);
-        Assert.Equal("Внебиржевой рынок", row["MarketPlaceName"]);
+        Assert.Equal("Фондовая биржа", row["MarketPlaceName"]);
         long step = -2;
         string err = string.Empty;
         b1.Svc.GetSecureTickets(b1.Arm, ref step, ref err);

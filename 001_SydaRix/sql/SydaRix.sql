@@ -234,7 +234,7 @@ INSERT INTO tblBrokers VALUES ('B001', 'ТОВ "Брокер Один"', '300000
 INSERT INTO tblArm VALUES ('ARM001', 'B001', 'broker1', SHA2('password1', 256)), ('ARM002', 'B002', 'broker2', SHA2('password2', 256)),
   ('ARM003', 'B003', 'broker3', SHA2('password3', 256));
 
-INSERT INTO tblMarketPlaces VALUES (1, 'Внебиржевой рынок'), (2, 'Биржевой рынок'), (3, 'Рынок РЕПО');
+INSERT INTO tblMarketPlaces VALUES (1, 'Фондовая биржа'), (2, 'Биржевой рынок облигаций'), (3, 'Рынок РЕПО'), (6, 'Внебиржевой рынок');
 INSERT INTO tblPaperTypes VALUES (1, 'Акция простая'), (2, 'Облигация предприятия'), (3, 'Облигация государственная');
 INSERT INTO tblCurrency VALUES ('UAH', 'Гривна'), ('USD', 'Доллар США'), ('EUR', 'Евро');
 INSERT INTO tblCountry VALUES ('804', 'Украина'), ('840', 'США'), ('276', 'Германия');
