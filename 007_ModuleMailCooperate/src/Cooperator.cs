@@ -165,6 +165,10 @@ namespace ModuleMailCooperate
         {
             if (data == null)
                 return null;
+            // Raw DER (a SEQUENCE, 0x30), as the mail relay stand-in delivers it: Mono's BinaryFormatter
+            // can't rebuild an X509Certificate2.
+            if (data.Length > 0 && data[0] == 0x30)
+                return new X509Certificate2(data);
 
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter br =
