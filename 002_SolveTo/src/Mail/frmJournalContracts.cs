@@ -23,7 +23,7 @@ namespace SolveTo.Mail
         /// <summary>Шаблон бланка поручения, поставляется с программой.</summary>
         public static string DepoTemplatePath
         {
-            get { return Path.Combine(Path.Combine(Application.StartupPath, "Templates"), "DepoOrder.rtf"); }
+            get { return Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates"), "DepoOrder.rtf"); }
         }
 
         public frmJournalContracts()
@@ -154,7 +154,7 @@ namespace SolveTo.Mail
             string strBroker = DataServiceLayer.Instance.structLoginData.ID_Broker_OTC.Trim().ToUpper();
             bool isAsk = row.AskBrokerID.Trim().ToUpper() == strBroker;
             Trade.dsTrade.tblTechMailDataTable tblTech = new Trade.dsTrade.tblTechMailDataTable();
-            Trade.dsTrade.tblTechMailRow tech = tblTech.NewtblTechMailRow();
+            Trade.dsTrade.tblTechMailRow tech = (Trade.dsTrade.tblTechMailRow)tblTech.NewRow();
             tech.TicketID = row.Table.Columns.Contains("AcceptedTicketID") ? Convert.ToInt64(row["AcceptedTicketID"]) : row.JournalID;
             tech.AskBrokerID = row.AskBrokerID;
             tech.BidBrokerID = row["BidBrokerID"].ToString();
@@ -162,7 +162,7 @@ namespace SolveTo.Mail
             tech.BidBrokerName = row.IsBidBrokerNameNull() ? "" : row.BidBrokerName;
             tech.IsAskSend = isAsk;
             tech.IsBidSend = !isAsk;
-            tblTech.AddtblTechMailRow(tech);
+            tblTech.Rows.Add(tech);
             string sTechInfo;
             using (StringWriter sw = new StringWriter())
             {
