@@ -2,6 +2,9 @@ using System;
 using System.Data;
 using SydaRix.OTCData;
 
+// GenerateAssemblyInfo is off (Directory.Build.props), so the csproj's InternalsVisibleTo item writes no attribute.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace SolveTo.Mail
 {
     /// <summary>

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BITTemplateWork;
+using SolveTo;
+using SolveTo.DataLayer;
+using SolveTo.Mail;
+using SydaRix.OTCData;
+using Xunit;
+
+/// <summary>
+/// Runs program code on its own STA thread; each window it opens is handed once to drive, message boxes
+/// are answered (Yes to a question, else closed) and their texts collected.
+/// </summary>
+static class OfficeUi
+{
+    public static List<string> Run(Action body, Action<Form> drive = null)
+    {
+        List<string> messages = new List<string>();
+        Exception error = null;
+        Thread t = new Thread(() =>
+        {
+            HashSet<Form> seen = new HashSet<Form>();
+            int ticks = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        messages.Add(text);
+                        if (text.EndsWith("?")) f.DialogResult = DialogResult.Yes; else f.Close();
+                    }
+                    else if (drive != null && f.Modal && seen.Add(f))
+                    {
+                        try { drive(f); } catch (Exception ex) { error = ex; f.Close(); }
+                    }
+                if (++ticks > 300)
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { messages.Add("timeout"); f.Close(); }
+            };
+            timer.Start();
+            try { body(); } catch (Exception ex) { error = error ?? ex; }
+            timer.Stop();
+        });
+        t.SetApartmentState(ApartmentState.STA);
+        t.Start();
+        t.Join();
+        if (error != null) throw new Exception("on the UI thread: " + error.Message, error);
+        return messages;
+    }
+
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true)[0];
+    }
+
+    public static void Click(Form f, string button)
+    {
+        foreach (ToolStrip ts in f.Controls.OfType<ToolStrip>())
+            if (ts.Items.ContainsKey(button)) { ts.Items[button].PerformClick(); return; }
+        Find<Button>(f, button).PerformClick();
+    }
+}
+
+public class SolveToOfficeTests
+{
+    [Fact]
+    public void TemplateTakesTheLongerMarkerFirstAndEscapesRtf()
+    {
+        DataTable t = new DataTable();
+        t.Columns.Add("D", typeof(DateTime));
+        t.Columns.Add("N", typeof(string));
+        t.Rows.Add(new DateTime(2026, 1, 2, 3, 4, 5), "Б{1}");
+        Dictionary<string, cItem> dict = new Dictionary<string, cItem> {
+            { "#Date", new cItem("D", "dd.MM.yyyy") }, { "#DateTime", new cItem("D", "dd.MM.yyyy HH:mm") }, { "#N", new cItem("N") } };
+        Assert.Equal("02.01.2026 03:04 02.01.2026 Б{1}", cTemplateWork.FillText("#DateTime #Date #N", t.Rows[0], dict, false));
+        Assert.Equal(@"\u1041?\{1\}", cTemplateWork.FillText("#N", t.Rows[0], dict, true));
+    }
+
+    internal static dsIOTC.tblJournalContractsRow Contract(dsIOTC.tblJournalContractsDataTable tbl)
+    {
+        dsIOTC.tblJournalContractsRow r = (dsIOTC.tblJournalContractsRow)tbl.NewRow();
+        r.JournalID = 7; r.Num = "D-15"; r.ContractDate = new DateTime(2026, 12, 1);
+        r.EmmitName = "ПАТ Емітент"; r.EMMIT_EDRP = "12345678"; r.ISIN = "UA4000000001";
+        r.PAPERS_COS = 100m; r.PAPERS_COSText = "сто"; r.NominalSumm = 1000m; r.NominalSummText = "тисяча";
+        r.Price = 100; r.Quantity = 10; r.QuantityText = "десять"; r.SUMM = 1000m; r.SUMMText = "тисяча";
+        r.AskBrokerID = "B001"; r.AskBrokerName = "Брокер Один"; r["BidBrokerID"] = "B002"; r["BidBrokerName"] = "Брокер Два";
+        r.AskKeeperMDO = "K1"; r.BidKeeperMDO = "K2";
+        tbl.Rows.Add(r);
+        return r;
+    }
+
+    [Fact]
+    public void DepoOrderIsWrittenFromTheTemplateWithTheContractsValues()
+    {
+        DataServiceLayer.Instance.structLoginData.ID_Broker_OTC = "B001";
+        string file = Path.GetTempFileName();
+        frmJournalContracts.WriteDepoOrder(Contract(new dsIOTC.tblJournalContractsDataTable()), file);
+        string text = File.ReadAllText(file);
+        File.Delete(file);
+        Assert.StartsWith(@"{\rtf1", text);
+        Assert.DoesNotContain("#", text);
+        foreach (string v in new[] { "D-15", "01.12.2026", "UA4000000001", "12345678", @"1\u160?000,00", "K1", "K2", @"\u8730?" })
+            Assert.Contains(v, text);
+    }
+
+    [Fact]
+    public void ChangePasswordDialogRefusesDifferingNewPasswords()
+    {
+        SolveTo.Support.frmChangePassword frm = null;
+        DialogResult res = DialogResult.None;
+        int step = 0;
+        List<string> msgs = OfficeUi.Run(() =>
+        {
+            frm = new SolveTo.Support.frmChangePassword();
+            frm.Shown += (s, e) =>
+            {
+                OfficeUi.Find<TextBox>(frm, "txtLogin").Text = "broker1";
+                OfficeUi.Find<TextBox>(frm, "txtPassword").Text = "old";
+                OfficeUi.Find<TextBox>(frm, "txtNewPassword").Text = "new1";
+                OfficeUi.Find<TextBox>(frm, "txtNewPassword2").Text = "new2";
+                frm.BeginInvoke((Action)(() =>
+                {
+                    OfficeUi.Click(frm, "btnOK");
+                    step = frm.DialogResult == DialogResult.None ? 1 : 2;
+                    OfficeUi.Find<TextBox>(frm, "txtNewPassword2").Text = "new1";
+                    OfficeUi.Click(frm, "btnOK");
+                }));
+            };
+            res = frm.ShowDialog();
+        });
+        Assert.Equal(1, step);
+        Assert.Equal(DialogResult.OK, res);
+        Assert.Contains("Новый пароль и его повтор не совпадают", msgs);
+        Assert.Equal(new[] { "broker1", "old", "new1" }, new[] { frm.Login, frm.Password, frm.NewPassword });
+    }
+}
