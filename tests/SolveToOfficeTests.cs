@@ -86,7 +86,7 @@ public class SolveToOfficeTests
     internal static dsIOTC.tblJournalContractsRow Contract(dsIOTC.tblJournalContractsDataTable tbl)
     {
         dsIOTC.tblJournalContractsRow r = (dsIOTC.tblJournalContractsRow)tbl.NewRow();
-        r.JournalID = 7; r.Num = "D-15"; r.ContractDate = new DateTime(2026, 12, 1);
+        r.JournalID = 7; r["AcceptedTicketID"] = 7L; r.Num = "D-15"; r.ContractDate = new DateTime(2026, 12, 1);
         r.EmmitName = "ПАТ Емітент"; r.EMMIT_EDRP = "12345678"; r.ISIN = "UA4000000001";
         r.PAPERS_COS = 100m; r.PAPERS_COSText = "сто"; r.NominalSumm = 1000m; r.NominalSummText = "тисяча";
         r.Price = 100; r.Quantity = 10; r.QuantityText = "десять"; r.SUMM = 1000m; r.SUMMText = "тисяча";
@@ -139,5 +139,121 @@ public class SolveToOfficeTests
         Assert.Equal(DialogResult.OK, res);
         Assert.Contains("Новый пароль и его повтор не совпадают", msgs);
         Assert.Equal(new[] { "broker1", "old", "new1" }, new[] { frm.Login, frm.Password, frm.NewPassword });
+    }
+    [Fact]
+    public void AccountDialogRefusesNoKeeperAndNoAccountNumber()
+    {
+        DialogResult res = DialogResult.None;
+        List<string> msgs = OfficeUi.Run(() =>
+        {
+            SolveTo.Accounts.frmAccountEdit frm = new SolveTo.Accounts.frmAccountEdit(true, 0, "", "");
+            frm.Shown += (s, e) => frm.BeginInvoke((Action)(() =>
+            {
+                OfficeUi.Click(frm, "btnOK");
+                frm.KeeperMDO = "K1";
+                OfficeUi.Click(frm, "btnOK");
+                OfficeUi.Find<TextBox>(frm, "txtAccNo").Text = "000123";
+                OfficeUi.Click(frm, "btnOK");
+            }));
+            res = frm.ShowDialog();
+            Assert.Equal("000123", frm.AccNo);
+        });
+        Assert.Equal(new[] { "Выберите хранителя", "Введите номер счета" }, msgs);
+        Assert.Equal(DialogResult.OK, res);
+    }
+
+    [Fact]
+    public void SettingsAreSavedAndKeptAfterReload()
+    {
+        SolveTo.Properties.Settings st = SolveTo.Properties.Settings.Default;
+        string oldIn = st.MailINFolderPath;
+        int oldDec = st.DecimalFractionalPart;
+        try
+        {
+            OfficeUi.Run(() => new SolveTo.Support.FrmMarketSettings().ShowDialog(), f =>
+            {
+                OfficeUi.Find<TextBox>(f, "txtMailIN").Text = "/tmp/desk/In";
+                OfficeUi.Find<NumericUpDown>(f, "nudDecimal").Value = 6;
+                OfficeUi.Click(f, "btnOK");
+            });
+            st.Reload();
+            Assert.Equal("/tmp/desk/In", st.MailINFolderPath);
+            Assert.Equal(6, st.DecimalFractionalPart);
+        }
+        finally
+        {
+            st.MailINFolderPath = oldIn;
+            st.DecimalFractionalPart = oldDec;
+            st.Save();
+        }
+    }
+}
+
+/// <summary>
+/// Two desks, B001 and B002, each with In/Out folders served by the mail relay stand-in (one pass at a
+/// time); the program's windows run as one desk or the other by its settings and login.
+/// </summary>
+public class SolveToMailTests : IDisposable
+{
+    internal readonly string Root = Path.Combine(Path.GetTempPath(), "desks-" + Guid.NewGuid().ToString("N"));
+
+    public SolveToMailTests()
+    {
+        for (int n = 1; n <= 2; n++)
+        {
+            Directory.CreateDirectory(Path.Combine(Root, "B00" + n, "In"));
+            Directory.CreateDirectory(Path.Combine(Root, "B00" + n, "Out"));
+            File.Copy(Path.Combine(Pki.Dir, "broker" + n + ".cer"), Path.Combine(Root, "B00" + n, "certificate.cer"));
+        }
+    }
+
+    public void Dispose() { Directory.Delete(Root, true); }
+
+    internal void As(string desk)
+    {
+        SolveTo.Properties.Settings.Default.MailINFolderPath = Path.Combine(Root, desk, "In");
+        SolveTo.Properties.Settings.Default.MailOUTFolderPath = Path.Combine(Root, desk, "Out");
+        DataServiceLayer.Instance.structLoginData.ID_Broker_OTC = desk;
+    }
+
+    /// <summary>Обмен JallaTix as the desk sees it after Обновить; then, if given, a button on the first row.</summary>
+    internal static List<dsMailInfo.tblMailsRow> Exchange(string button, out List<string> msgs)
+    {
+        List<dsMailInfo.tblMailsRow> rows = null;
+        msgs = OfficeUi.Run(() =>
+        {
+            frmMailContract f = new frmMailContract();
+            f.Show();
+            OfficeUi.Click(f, "tsbUpdate");
+            rows = ((BindingSource)OfficeUi.Find<DataGridView>(f, "dtgContract").DataSource).List.Cast<DataRowView>()
+                .Select(v => (dsMailInfo.tblMailsRow)v.Row).ToList();
+            if (button != null) OfficeUi.Click(f, button);
+            f.Close();
+        });
+        return rows;
+    }
+
+    [Fact]
+    public void ContractMailedByDeskAReachesDeskBWhoSignsItBack()
+    {
+        As("B001");
+        dsIOTC.tblJournalContractsRow contract = SolveToOfficeTests.Contract(new dsIOTC.tblJournalContractsDataTable());
+        string file = Path.Combine(Root, "order.rtf");
+        frmJournalContracts.WriteDepoOrder(contract, file);
+        frmJournalContracts.SendContract(contract, file);
+        MailRelay.Relay.Pass(Root);
+
+        As("B002");
+        List<string> msgs;
+        dsMailInfo.tblMailsRow got = Exchange("tsbAccept", out msgs).Single();
+        Assert.Equal(new object[] { "B001", true, false, 7L, "order.rtf" }, new object[] { got.SenderName, got.IsAskSend, got.IsBidSend, got.TicketID, got.FileName });
+        Assert.Contains("CN=Broker One", new System.Security.Cryptography.X509Certificates.X509Certificate2(Convert.FromBase64String(got.SenderCert)).Subject);
+        Assert.Equal(new[] { "Подписать выбранный договор?" }, msgs);
+        MailRelay.Relay.Pass(Root);
+
+        As("B001");
+        dsMailInfo.tblMailsRow back = Exchange(null, out msgs).Single();
+        Assert.Equal(new object[] { "B002", true, true, "order.rtf" }, new object[] { back.SenderName, back.IsAskSend, back.IsBidSend, back.FileName });
+        Assert.Equal(File.ReadAllText(file), File.ReadAllText(back.FilePath));
     }
 }

@@ -3,8 +3,9 @@
 // (the broker's code, B001) and ROOT/<alias>/certificate.cer, if present, its certificate (DER).
 // Each pass: an Out/<guid>/ folder with semafore.txt is delivered to every recipient's In/<guid>/
 // (MessageIN, TechInfo, AttachedFileIN and the attachment folders, semafore.txt last) and removed; a
-// resend (ResendMessageOUT) delivers the stored original's subject, body and attachments with the new
-// tech info, under a new guid when GetNewMessage is set; Out/addressBook.xml is answered with every
+// resend (ResendMessageOUT) delivers the stored original's subject, body and attachments, its tech info
+// with the last entries replaced by the resend's (["ContractOTC", xml] resent with [xml2] gives
+// ["ContractOTC", xml2]), under a new guid when GetNewMessage is set; Out/addressBook.xml is answered with every
 // desk in In/addressBook.xml. The sender's certificate is delivered as its raw bytes (Mono's
 // BinaryFormatter can't write an X509Certificate2). Delivered messages are kept in ROOT/.store/<guid>/.
 // Usage: mono MailRelay.exe ROOT   (polls every 300 ms until killed)
@@ -80,6 +81,7 @@ namespace MailRelay
             string guid = Path.GetFileName(folder);
             string store = Path.Combine(root, ".store");
             string topic, body, content;
+            List<string> tech = sent.TechInfo.Select(t => t.Info).ToList();
             if (sent.ResendMessageOUT.Count > 0)
             {
                 // the original as delivered before: its subject, body and attachments
@@ -88,6 +90,8 @@ namespace MailRelay
                 orig.ReadXml(Path.Combine(content, Cooperator.messFileNameXML));
                 topic = orig.MessageIN[0].Topic;
                 body = orig.MessageIN[0].Body;
+                List<string> old = orig.TechInfo.Select(t => t.Info).ToList();
+                tech = old.Take(Math.Max(0, old.Count - tech.Count)).Concat(tech).ToList();
                 if (sent.ResendMessageOUT[0].GetNewMessage)
                     guid = Guid.NewGuid().ToString();
             }
@@ -100,8 +104,8 @@ namespace MailRelay
             string cert = Path.Combine(root, sender, "certificate.cer");
             DSMessage inc = new DSMessage();
             inc.MessageIN.Rows.Add(guid, sender, File.Exists(cert) ? File.ReadAllBytes(cert) : null, topic, body);
-            foreach (DSMessage.TechInfoRow ti in sent.TechInfo)
-                inc.TechInfo.Rows.Add(null, ti.Info);
+            foreach (string info in tech)
+                inc.TechInfo.Rows.Add(null, info);
             foreach (string att in Directory.GetDirectories(content))
                 foreach (string file in Directory.GetFiles(att))
                     inc.AttachedFileIN.Rows.Add(guid, Path.GetFileName(att), Path.GetFileName(file));

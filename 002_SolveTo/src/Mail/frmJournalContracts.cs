@@ -155,7 +155,7 @@ namespace SolveTo.Mail
             bool isAsk = row.AskBrokerID.Trim().ToUpper() == strBroker;
             Trade.dsTrade.tblTechMailDataTable tblTech = new Trade.dsTrade.tblTechMailDataTable();
             Trade.dsTrade.tblTechMailRow tech = (Trade.dsTrade.tblTechMailRow)tblTech.NewRow();
-            tech.TicketID = row.Table.Columns.Contains("AcceptedTicketID") ? Convert.ToInt64(row["AcceptedTicketID"]) : row.JournalID;
+            tech.TicketID = Convert.ToInt64(row["AcceptedTicketID"]);
             tech.AskBrokerID = row.AskBrokerID;
             tech.BidBrokerID = row["BidBrokerID"].ToString();
             tech.AskBrokerName = row.IsAskBrokerNameNull() ? "" : row.AskBrokerName;
