@@ -216,8 +216,8 @@ public class SolveToMailTests : IDisposable
         DataServiceLayer.Instance.structLoginData.ID_Broker_OTC = desk;
     }
 
-    /// <summary>Обмен JallaTix as the desk sees it after Обновить; then, if given, a button on the first row.</summary>
-    internal static List<dsMailInfo.tblMailsRow> Exchange(string button, out List<string> msgs)
+    /// <summary>Обмен JallaTix as the desk sees it after Обновить; then its buttons on the first row.</summary>
+    internal static List<dsMailInfo.tblMailsRow> Exchange(out List<string> msgs, Action<Form> drive, params string[] buttons)
     {
         List<dsMailInfo.tblMailsRow> rows = null;
         msgs = OfficeUi.Run(() =>
@@ -227,9 +227,9 @@ public class SolveToMailTests : IDisposable
             OfficeUi.Click(f, "tsbUpdate");
             rows = ((BindingSource)OfficeUi.Find<DataGridView>(f, "dtgContract").DataSource).List.Cast<DataRowView>()
                 .Select(v => (dsMailInfo.tblMailsRow)v.Row).ToList();
-            if (button != null) OfficeUi.Click(f, button);
+            foreach (string button in buttons) OfficeUi.Click(f, button);
             f.Close();
-        });
+        }, drive);
         return rows;
     }
 
@@ -245,15 +245,18 @@ public class SolveToMailTests : IDisposable
 
         As("B002");
         List<string> msgs;
-        dsMailInfo.tblMailsRow got = Exchange("tsbAccept", out msgs).Single();
+        string shown = null;
+        dsMailInfo.tblMailsRow got = Exchange(out msgs, f => { shown = f.Controls[0].Text; f.Close(); }, "tsbSenderCert", "tsbAccept").Single();
         Assert.Equal(new object[] { "B001", true, false, 7L, "order.rtf" }, new object[] { got.SenderName, got.IsAskSend, got.IsBidSend, got.TicketID, got.FileName });
-        Assert.Contains("CN=Broker One", new System.Security.Cryptography.X509Certificates.X509Certificate2(Convert.FromBase64String(got.SenderCert)).Subject);
+        Assert.Contains("CN=Broker One", shown);
         Assert.Equal(new[] { "Подписать выбранный договор?" }, msgs);
         MailRelay.Relay.Pass(Root);
 
         As("B001");
-        dsMailInfo.tblMailsRow back = Exchange(null, out msgs).Single();
+        dsMailInfo.tblMailsRow back = Exchange(out msgs, null).Single();
         Assert.Equal(new object[] { "B002", true, true, "order.rtf" }, new object[] { back.SenderName, back.IsAskSend, back.IsBidSend, back.FileName });
         Assert.Equal(File.ReadAllText(file), File.ReadAllText(back.FilePath));
+        Exchange(out msgs, null, "tsbDelete");
+        Assert.Empty(Directory.GetDirectories(Path.Combine(Root, "B001", "In")));
     }
 }
