@@ -27,8 +27,8 @@ namespace SolveTo.Mail
 
         private void tsbUpdate_Click(object sender, EventArgs e)
         {
-            // The end date is inclusive: the server takes records before the next day.
-            dsIOTC.tblJournalContractMailDataTable tbl = cDataLayer.GetJournalContractMail(dtpFrom.Value.Date, dtpTo.Value.Date.AddDays(1));
+            // The end date is inclusive: the server takes records before the day after it.
+            dsIOTC.tblJournalContractMailDataTable tbl = cDataLayer.GetJournalContractMail(dtpFrom.Value.Date, dtpTo.Value.Date);
             tblMail.Clear();
             tblMail.Merge(tbl);
         }

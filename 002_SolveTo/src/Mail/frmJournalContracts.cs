@@ -51,9 +51,9 @@ namespace SolveTo.Mail
             DateTime? dateTo = null;
             if (dtpFrom.Checked)
                 dateFrom = dtpFrom.Value.Date;
-            // The end date is inclusive: the server takes contracts before the next day.
+            // The end date is inclusive: the server takes contracts before the day after it.
             if (dtpTo.Checked)
-                dateTo = dtpTo.Value.Date.AddDays(1);
+                dateTo = dtpTo.Value.Date;
             dsIOTC.tblJournalContractsDataTable tbl = cDataLayer.GetJournalContracts(chkArc.Checked, dateFrom, dateTo);
             tblJournal.Clear();
             tblJournal.Merge(tbl);
