@@ -30,7 +30,8 @@ static class OfficeUi
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                // only this thread's windows: other tests show theirs at the same time
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
@@ -42,7 +43,7 @@ static class OfficeUi
                         try { drive(f); } catch (Exception ex) { error = ex; f.Close(); }
                     }
                 if (++ticks > 300)
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { messages.Add("timeout"); f.Close(); }
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && f.Modal).ToList()) { messages.Add("timeout"); f.Close(); }
             };
             timer.Start();
             try { body(); } catch (Exception ex) { error = error ?? ex; }
@@ -68,6 +69,7 @@ static class OfficeUi
     }
 }
 
+[Collection("server")]
 public class SolveToOfficeTests
 {
     [Fact]
@@ -193,11 +195,11 @@ public class SolveToOfficeTests
 /// Two desks, B001 and B002, each with In/Out folders served by the mail relay stand-in (one pass at a
 /// time); the program's windows run as one desk or the other by its settings and login.
 /// </summary>
-public class SolveToMailTests : IDisposable
+public abstract class OfficeDesks : IDisposable
 {
     internal readonly string Root = Path.Combine(Path.GetTempPath(), "desks-" + Guid.NewGuid().ToString("N"));
 
-    public SolveToMailTests()
+    protected OfficeDesks()
     {
         for (int n = 1; n <= 2; n++)
         {
@@ -232,7 +234,11 @@ public class SolveToMailTests : IDisposable
         }, drive);
         return rows;
     }
+}
 
+[Collection("server")]
+public class SolveToMailTests : OfficeDesks
+{
     [Fact]
     public void ContractMailedByDeskAReachesDeskBWhoSignsItBack()
     {
@@ -258,5 +264,160 @@ public class SolveToMailTests : IDisposable
         Assert.Equal(File.ReadAllText(file), File.ReadAllText(back.FilePath));
         Exchange(out msgs, null, "tsbDelete");
         Assert.Empty(Directory.GetDirectories(Path.Combine(Root, "B001", "In")));
+    }
+}
+
+/// <summary>
+/// The office windows against the server as the README starts it, logged in with the brokers'
+/// certificates as SolveTo's start does; the mail goes through the relay stand-in between two desks.
+/// </summary>
+[Collection("server")]
+public class SolveToOfficeServerTests : OfficeDesks
+{
+    static void Login(int n)
+    {
+        string err;
+        Assert.True(Program.Login(n, n == 1 ? ElveRel.TokenCommon.TokenMediaType.USB : ElveRel.TokenCommon.TokenMediaType.FILE, Pki.Cert("broker" + n),
+            "soft", n == 1 ? "12345678" : "87654321", "broker" + n, "password" + n, out err), err);
+        cDataLayer.InitDict();
+    }
+
+    static void Invoke(object o, string method, params object[] args)
+    {
+        o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+    }
+
+    [Fact]
+    public void ClientIsAddedAndEditedAndAnEmptyNameRefused()
+    {
+        Login(1);
+        string name = "ТОВ Клієнт " + Guid.NewGuid().ToString("N").Substring(0, 6);
+        List<string> msgs = OfficeUi.Run(() =>
+        {
+            SolveTo.Clients.frmClients f = new SolveTo.Clients.frmClients();
+            f.Show();
+            OfficeUi.Click(f, "tsbAdd");
+            BindingSource bs = (BindingSource)OfficeUi.Find<DataGridView>(f, "dtgClients").DataSource;
+            bs.Position = bs.Find("ClientName", name);
+            OfficeUi.Click(f, "tsbEdit");
+            f.Close();
+        }, d => d.BeginInvoke((Action)(() =>
+        {
+            TextBox txtName = OfficeUi.Find<TextBox>(d, "txtBxClientName");
+            if (txtName.Text == "")
+            {
+                OfficeUi.Click(d, "btnOK");
+                txtName.Text = name;
+            }
+            else
+                OfficeUi.Find<TextBox>(d, "txtPhone").Text = "+380441234567";
+            OfficeUi.Click(d, "btnOK");
+        })));
+        Assert.Equal(new[] { "Введите наименование клиента" }, msgs);
+        Assert.Equal("+380441234567", cDataLayer.tblBrokerClients.Single(r => r.ClientName == name).Phone);
+    }
+
+    [Fact]
+    public void PaperAndMoneyAccountsAreAddedWithKeeperAndBank()
+    {
+        Login(1);
+        string acc = DateTime.Now.Ticks.ToString().Substring(8);
+        Action<Form> drive = d => d.BeginInvoke((Action)(() =>
+        {
+            if (d is SolveTo.Accounts.frmPaperAccounts || d is SolveTo.Accounts.frmMoneyAccounts)
+            {
+                OfficeUi.Click(d, "tsbAdd");
+                d.Close();
+            }
+            else if (d is SolveTo.Accounts.frmSelectKeeper)
+            {
+                DataGridView g = OfficeUi.Find<DataGridView>(d, "dtgKeepers");
+                g.CurrentCell = g.Rows[0].Cells[0];
+                Invoke(d, "dtgKeepers_CellDoubleClick", g, new DataGridViewCellEventArgs(0, 0));
+            }
+            else if (d is SolveTo.Accounts.frmAccountEdit)
+            {
+                if (OfficeUi.Find<Button>(d, "btnKeeper").Visible) OfficeUi.Click(d, "btnKeeper");
+                else OfficeUi.Find<ComboBox>(d, "ddBank").SelectedValue = "300023";
+                OfficeUi.Find<TextBox>(d, "txtAccNo").Text = acc;
+                OfficeUi.Click(d, "btnOK");
+            }
+        }));
+        List<string> msgs = OfficeUi.Run(() => new SolveTo.Accounts.frmPaperAccounts().ShowDialog(), drive);
+        msgs.AddRange(OfficeUi.Run(() => new SolveTo.Accounts.frmMoneyAccounts().ShowDialog(), drive));
+        Assert.Empty(msgs);
+        Assert.Equal("K001", cDataLayer.dsOTC.tblPaperAccounts.Rows.Cast<DataRow>().Single(r => (string)r["KeeperAccNo"] == acc)["KeeperMDO"]);
+        Assert.Equal("300023", cDataLayer.dsOTC.tblMoneyAccounts.Rows.Cast<DataRow>().Single(r => (string)r["BankAccNo"] == acc)["MFO"]);
+    }
+
+    [Fact]
+    public void ContractIsListedMailedSignedConcludedAndShownInTheMailContracts()
+    {
+        ServerFixture.Run("bash", "-c \"mariadb MILEZO_OTC -e \\\"INSERT INTO tblTickets (ID_BrokerOTC, ListingID, Price, Quantity, IsBuy, " +
+            "MarketPlaceID, OrderTypeID, IsActive) VALUES ('B001', 1, 100, 10, 0, 1, 1, 0), ('B002', 1, 100, 10, 1, 1, 2, 0); " +
+            "INSERT INTO tblAcceptedTickets (MainTicketID, AskTicket, BidTicket) SELECT MAX(TicketID) - 1, MAX(TicketID) - 1, MAX(TicketID) FROM tblTickets; " +
+            "INSERT INTO tblJournalContracts (AcceptedTicketID, Num) SELECT MAX(AcceptedTicketID), 'D-77' FROM tblAcceptedTickets;\\\"\"");
+        Login(1);
+        As("B001");
+        dsIOTC.tblJournalContractsRow contract = null;
+        List<string> msgs = OfficeUi.Run(() =>
+        {
+            frmJournalContracts f = new frmJournalContracts();
+            f.Show();
+            OfficeUi.Click(f, "tsbUpdate");
+            BindingSource bs = (BindingSource)OfficeUi.Find<DataGridView>(f, "dtgContracts").DataSource;
+            bs.Position = bs.Find("Num", "D-77");
+            contract = (dsIOTC.tblJournalContractsRow)((DataRowView)bs.Current).Row;
+            OfficeUi.Click(f, "tsbSendContract");
+            f.Close();
+        });
+        Assert.Equal(new[] { "Отправить договор контрагенту через JallaTix?", "Договор отправлен" }, msgs);
+        string order = Path.Combine(Root, "order.rtf");
+        frmJournalContracts.WriteDepoOrder(contract, order);
+        Assert.Contains("UA1000000001", File.ReadAllText(order));
+        MailRelay.Relay.Pass(Root);
+
+        Login(2);
+        As("B002");
+        Exchange(out msgs, null, "tsbAccept");
+        MailRelay.Relay.Pass(Root);
+
+        Login(1);
+        As("B001");
+        Exchange(out msgs, null, "tsbSetCompleteContract");
+        Assert.Equal(new[] { "Установить статус Заключен?", "Статус Заключен установлен!" }, msgs);
+        DataTable mail = null;
+        OfficeUi.Run(() =>
+        {
+            frmJournalContractMail f = new frmJournalContractMail();
+            f.Show();
+            mail = (DataTable)((BindingSource)OfficeUi.Find<DataGridView>(f, "dtgContracts").DataSource).DataSource;
+            f.Close();
+        });
+        Assert.Contains(mail.Rows.Cast<DataRow>(), r => (long)r["AcceptedTicketID"] == (long)contract["AcceptedTicketID"]);
+        Assert.Contains(cDataLayer.GetJournalContracts(true, null, null), r => r.Num == "D-77");
+    }
+
+    [Fact]
+    public void PasswordIsChangedAndAWrongOldOneRefused()
+    {
+        Login(1);
+        string[] olds = { "wrong", "password1", "password1x" }, news = { "password1x", "password1x", "password1" };
+        int i = 0;
+        List<string> msgs = OfficeUi.Run(() =>
+        {
+            frmMain m = new frmMain();
+            for (int k = 0; k < olds.Length; k++)
+                Invoke(m, "msChangeAuthDataToolStripMenuItem_Click", null, EventArgs.Empty);
+        }, d => d.BeginInvoke((Action)(() =>
+        {
+            OfficeUi.Find<TextBox>(d, "txtLogin").Text = "broker1";
+            OfficeUi.Find<TextBox>(d, "txtPassword").Text = olds[i];
+            OfficeUi.Find<TextBox>(d, "txtNewPassword").Text = OfficeUi.Find<TextBox>(d, "txtNewPassword2").Text = news[i++];
+            OfficeUi.Click(d, "btnOK");
+        })));
+        Assert.Equal(3, msgs.Count);
+        Assert.NotEqual("Пароль изменен", msgs[0]);
+        Assert.Equal(new[] { "Пароль изменен", "Пароль изменен" }, msgs.Skip(1));
     }
 }
