@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using SydaRix;
+using Xunit;
+
+/// <summary>LDAPClients against the stand-in directory (stubs/start-ldap.sh, started by ServerFixture), bound as the server.</summary>
+[Collection("server")]
+public class LdapClientsTests
+{
+    const string Server = "127.0.0.1:3890";
+
+    public LdapClientsTests()
+    {
+        string err;
+        Assert.True(LDAPClients.CkeckLdapConnection(Server, "cn=admin,c=ua", "ldapsecret", out err), err);
+    }
+
+    [Fact]
+    public void EnumClientsListsTheWorkstations()
+    {
+        SortableList<cClient> list = new SortableList<cClient>();
+        string err;
+        Assert.Equal(3, LDAPClients.EnumClients(Server, ref list, out err));
+        Assert.Equal(new[] { "ARM001 Test Broker One Broker One", "ARM002 Test Broker Two Broker Two", "ARM003 Test Broker Three Broker Revoked" },
+            list.Select(c => c.ID_Arm + " " + c.Name + " " + c.FIO).OrderBy(s => s));
+        Assert.All(list, c => Assert.NotNull(c.ClientCertificate));
+    }
+
+    [Fact]
+    public void GetLdapClientsByArmIDFindsTheCertificate()
+    {
+        string err;
+        cClient cl = Assert.Single(LDAPClients.GetLdapClientsByArmID("ARM001", out err));
+        Assert.Equal("", err);
+        Assert.Equal(Pki.Cert("broker1").getEncoded(), cl.ClientCertificate.getEncoded());
+        Assert.Equal("ARM001", cl.ID_Arm);
+        Assert.Equal("Test Broker One", cl.Name);
+        Assert.False(cl.IsError, cl.strError);
+        Assert.Empty(LDAPClients.GetLdapClientsByArmID("ARM999", out err));
+    }
+
+    [Fact]
+    public void RevokedWorkstationIsMarkedFromTheCrl()
+    {
+        string err;
+        cClient cl = Assert.Single(LDAPClients.GetLdapClientsByArmID("ARM003", out err));
+        Assert.True(cl.IsError);
+        Assert.Equal("Сертификат находится в списке отозванных", cl.strError);
+    }
+}
