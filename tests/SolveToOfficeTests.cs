@@ -36,7 +36,7 @@ static class OfficeUi
                     {
                         string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                         messages.Add(text);
-                        if (text.EndsWith("?")) f.DialogResult = DialogResult.Yes; else f.Close();
+                        f.DialogResult = text.EndsWith("?") ? DialogResult.Yes : DialogResult.OK;
                     }
                     else if (drive != null && f.Modal && seen.Add(f))
                     {
@@ -46,7 +46,17 @@ static class OfficeUi
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && f.Modal).ToList()) { messages.Add("timeout"); f.Close(); }
             };
             timer.Start();
-            try { body(); } catch (Exception ex) { error = error ?? ex; }
+            // inside a message loop, as in the program
+            Form host = new Form { ShowInTaskbar = false };
+            host.Shown += (s, e) =>
+            {
+                // no WinForms SynchronizationContext: Mono's WCF client at times never completes a call
+                // whose continuation it posts to the waiting UI thread
+                SynchronizationContext.SetSynchronizationContext(null);
+                try { body(); } catch (Exception ex) { error = error ?? ex; }
+                host.Close();
+            };
+            Application.Run(host);
             timer.Stop();
         });
         t.SetApartmentState(ApartmentState.STA);
@@ -209,7 +219,11 @@ public abstract class OfficeDesks : IDisposable
         }
     }
 
-    public void Dispose() { Directory.Delete(Root, true); }
+    public void Dispose()
+    {
+        Directory.Delete(Root, true);
+        SolveTo.Properties.Settings.Default.Reload();
+    }
 
     internal void As(string desk)
     {
