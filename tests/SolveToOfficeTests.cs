@@ -25,6 +25,9 @@ static class OfficeUi
         Exception error = null;
         Thread t = new Thread(() =>
         {
+            // no WinForms SynchronizationContext on this thread (a modal loop installs one again): Mono's
+            // WCF client at times never completes a call whose continuation it posts to the waiting UI thread
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             HashSet<Form> seen = new HashSet<Form>();
             int ticks = 0;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
@@ -50,9 +53,6 @@ static class OfficeUi
             Form host = new Form { ShowInTaskbar = false };
             host.Shown += (s, e) =>
             {
-                // no WinForms SynchronizationContext: Mono's WCF client at times never completes a call
-                // whose continuation it posts to the waiting UI thread
-                SynchronizationContext.SetSynchronizationContext(null);
                 try { body(); } catch (Exception ex) { error = error ?? ex; }
                 host.Close();
             };
@@ -338,12 +338,7 @@ public class SolveToOfficeServerTests : OfficeDesks
         string acc = DateTime.Now.Ticks.ToString().Substring(8);
         Action<Form> drive = d => d.BeginInvoke((Action)(() =>
         {
-            if (d is SolveTo.Accounts.frmPaperAccounts || d is SolveTo.Accounts.frmMoneyAccounts)
-            {
-                OfficeUi.Click(d, "tsbAdd");
-                d.Close();
-            }
-            else if (d is SolveTo.Accounts.frmSelectKeeper)
+            if (d is SolveTo.Accounts.frmSelectKeeper)
             {
                 DataGridView g = OfficeUi.Find<DataGridView>(d, "dtgKeepers");
                 g.CurrentCell = g.Rows[0].Cells[0];
@@ -357,8 +352,15 @@ public class SolveToOfficeServerTests : OfficeDesks
                 OfficeUi.Click(d, "btnOK");
             }
         }));
-        List<string> msgs = OfficeUi.Run(() => new SolveTo.Accounts.frmPaperAccounts().ShowDialog(), drive);
-        msgs.AddRange(OfficeUi.Run(() => new SolveTo.Accounts.frmMoneyAccounts().ShowDialog(), drive));
+        List<string> msgs = OfficeUi.Run(() =>
+        {
+            foreach (Form f in new Form[] { new SolveTo.Accounts.frmPaperAccounts(), new SolveTo.Accounts.frmMoneyAccounts() })
+            {
+                f.Show();
+                OfficeUi.Click(f, "tsbAdd");
+                f.Close();
+            }
+        }, drive);
         Assert.Empty(msgs);
         Assert.Equal("K001", cDataLayer.dsOTC.tblPaperAccounts.Rows.Cast<DataRow>().Single(r => (string)r["KeeperAccNo"] == acc)["KeeperMDO"]);
         Assert.Equal("300023", cDataLayer.dsOTC.tblMoneyAccounts.Rows.Cast<DataRow>().Single(r => (string)r["BankAccNo"] == acc)["MFO"]);
