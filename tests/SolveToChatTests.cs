@@ -97,6 +97,7 @@ public class SolveToChatDeskTests
         // the server the fixture started (settings saved by other runs aside)
         SolveTo.Properties.Settings.Default.ServerHost = "127.0.0.1";
         SolveTo.Properties.Settings.Default.ServerPort = 8731;
+        DataServiceLayer.Instance.bCloseApp = false;   // a main window closed by an earlier test in this process set it
         Assert.True(Program.LoginWithoutCert("broker1", "password1", out err), err);
         // A's messenger polls from a second after the window loads: the chat button is pressed before that
         ManualResetEvent shown = new ManualResetEvent(false);
@@ -121,8 +122,9 @@ public class SolveToChatDeskTests
             Ui(() => { frmIndividualChat c = Chat("B002"); C<TextBox>(c, "txtMessage").Text = " "; C<Button>(c, "btnSend").PerformClick();
                 C<TextBox>(c, "txtMessage").Text = ask; C<Button>(c, "btnSend").PerformClick(); return 0; });
             Until(() => C<RichTextBox>(Chat("B002"), "rtbChat").Text.Contains(ask));
-            dsIOTC.BrokerMessagesRow got = b.Read().Single(r => r.IsstrTextNull() || r.strText.Trim() == "" || r.strText == ask);
-            Assert.Equal(("B001", "B002"), (got.strFromBrokerID, got.strToBrokerID));
+            dsIOTC.BrokerMessagesRow[] got = b.Read();
+            Assert.DoesNotContain(got, r => r.IsstrTextNull() || r.strText.Trim() == "");
+            Assert.Contains(got, r => r.strText == ask && r.strFromBrokerID == "B001" && r.strToBrokerID == "B002");
 
             // B answers while A's chat and messenger are closed: A's button blinks, the list marks B;
             // the button stops it, and B's chat shows the question and the answer

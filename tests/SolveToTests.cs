@@ -25,9 +25,11 @@ public class SolveToMarketTests
         return t;
     }
 
-    static SolveToMarketTests()
+    /// <summary>the program's reference tables as the tests read them (other tests load the server's)</summary>
+    public SolveToMarketTests()
     {
-        if (cDataLayer.tblListing.Count > 0) return;
+        foreach (DataTable t in new DataTable[] { cDataLayer.tblListing, cDataLayer.tblPaperTypes, cDataLayer.tblBrokers, cDataLayer.tblMarketPlaces })
+            t.Clear();
         cDataLayer.tblListing.Rows.Add(1, false, "ПАТ \"Емітент\"", "10000001", "UA1000000001", "A", "EMT1", null, null, null, 0, null, null, "UAH", null, "Акция простая");
         cDataLayer.tblPaperTypes.Rows.Add(1, "Акция простая");
         cDataLayer.tblBrokers.Rows.Add("B001", "ТОВ \"Брокер Один\"", "30000001");
