@@ -71,6 +71,20 @@ static class OfficeUi
         return (T)parent.Controls.Find(name, true)[0];
     }
 
+    /// <summary>the contract of a deal mailed to the counterparty from frmCreateContractApp</summary>
+    public static List<string> MailContract(dsIOTC.tblAcceptedTicketsRow deal, string file)
+    {
+        return Run(() =>
+        {
+            using (SolveTo.Trade.frmCreateContractApp f = new SolveTo.Trade.frmCreateContractApp(deal))
+            {
+                f.Show();
+                Find<TextBox>(f, "txtContractFile").Text = file;
+                Find<Button>(f, "btnSendMail").PerformClick();
+            }
+        });
+    }
+
     public static void Click(Form f, string button)
     {
         foreach (ToolStrip ts in f.Controls.OfType<ToolStrip>())
@@ -260,7 +274,11 @@ public class SolveToMailTests : OfficeDesks
         dsIOTC.tblJournalContractsRow contract = SolveToOfficeTests.Contract(new dsIOTC.tblJournalContractsDataTable());
         string file = Path.Combine(Root, "order.rtf");
         frmJournalContracts.WriteDepoOrder(contract, file);
-        frmJournalContracts.SendContract(contract, file);
+        dsIOTC.tblAcceptedTicketsDataTable deals = new dsIOTC.tblAcceptedTicketsDataTable();
+        deals.Rows.Add();
+        foreach (string c in new[] { "AcceptedTicketID", "AskBrokerID", "AskBrokerName", "BidBrokerID", "BidBrokerName" })
+            deals[0][c] = contract[c];
+        Assert.Equal(new[] { "Договор отправлен контрагенту!" }, OfficeUi.MailContract(deals[0], file));
         MailRelay.Relay.Pass(Root);
 
         As("B002");
@@ -376,7 +394,7 @@ public class SolveToOfficeServerTests : OfficeDesks
         Login(1);
         As("B001");
         dsIOTC.tblJournalContractsRow contract = null;
-        List<string> msgs = OfficeUi.Run(() =>
+        OfficeUi.Run(() =>
         {
             frmJournalContracts f = new frmJournalContracts();
             f.Show();
@@ -384,13 +402,14 @@ public class SolveToOfficeServerTests : OfficeDesks
             BindingSource bs = (BindingSource)OfficeUi.Find<DataGridView>(f, "dtgContracts").DataSource;
             bs.Position = bs.Find("Num", "D-77");
             contract = (dsIOTC.tblJournalContractsRow)((DataRowView)bs.Current).Row;
-            OfficeUi.Click(f, "tsbSendContract");
             f.Close();
         });
-        Assert.Equal(new[] { "Отправить договор контрагенту через JallaTix?", "Договор отправлен" }, msgs);
         string order = Path.Combine(Root, "order.rtf");
         frmJournalContracts.WriteDepoOrder(contract, order);
         Assert.Contains("UA1000000001", File.ReadAllText(order));
+        dsIOTC.tblAcceptedTicketsRow deal = cDataLayer.GetAcceptedTickets(null, null).Single(r => r.AcceptedTicketID == (long)contract["AcceptedTicketID"]);
+        List<string> msgs = OfficeUi.MailContract(deal, order);
+        Assert.Equal(new[] { "Договор отправлен контрагенту!" }, msgs);
         MailRelay.Relay.Pass(Root);
 
         Login(2);

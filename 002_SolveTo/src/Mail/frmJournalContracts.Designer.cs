@@ -22,8 +22,6 @@ namespace SolveTo.Mail
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbDepo = new System.Windows.Forms.ToolStripButton();
             this.tsbSendDepo = new System.Windows.Forms.ToolStripButton();
-            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsbSendContract = new System.Windows.Forms.ToolStripButton();
             this.pnlFilter = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.dtpFrom = new System.Windows.Forms.DateTimePicker();
@@ -52,9 +50,7 @@ namespace SolveTo.Mail
             this.tsbUpdate,
             this.toolStripSeparator1,
             this.tsbDepo,
-            this.tsbSendDepo,
-            this.toolStripSeparator2,
-            this.tsbSendContract});
+            this.tsbSendDepo});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(884, 25);
@@ -90,20 +86,6 @@ namespace SolveTo.Mail
             this.tsbSendDepo.Size = new System.Drawing.Size(150, 22);
             this.tsbSendDepo.Text = "Отправить бланк по почте";
             this.tsbSendDepo.Click += new System.EventHandler(this.tsbSendDepo_Click);
-            // 
-            // toolStripSeparator2
-            // 
-            this.toolStripSeparator2.Name = "toolStripSeparator2";
-            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
-            // 
-            // tsbSendContract
-            // 
-            this.tsbSendContract.Name = "tsbSendContract";
-            this.tsbSendContract.Size = new System.Drawing.Size(160, 22);
-            this.tsbSendContract.Image = global::SolveTo.Properties.Resources.UnReadMail;
-            this.tsbSendContract.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbSendContract.Text = "Договор контрагенту (JallaTix)";
-            this.tsbSendContract.Click += new System.EventHandler(this.tsbSendContract_Click);
             // 
             // pnlFilter
             // 
@@ -295,8 +277,6 @@ namespace SolveTo.Mail
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton tsbDepo;
         private System.Windows.Forms.ToolStripButton tsbSendDepo;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripButton tsbSendContract;
         private System.Windows.Forms.Panel pnlFilter;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DateTimePicker dtpFrom;
