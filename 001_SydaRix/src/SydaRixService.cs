@@ -100,25 +100,15 @@ namespace SydaRix
 
         public bool ChangePassword(string ID_Arm, byte[] Login, byte[] Password, byte[] NewPassword, out string strError)
         {
-            try
+            return Run("ChangePassword", () =>
             {
                 cClient cl = Session(ID_Arm);
                 string strLogin = (string)Extract(cl, Login), strPassword = (string)Extract(cl, Password),
                     strNewPassword = (string)Extract(cl, NewPassword);
                 using (QueriesTableAdapter q = new QueriesTableAdapter())
                     if (q.spChangePassword(cl.ID_Arm, strLogin, strPassword, strNewPassword) == 0)
-                    {
-                        strError = "Неверный логин или пароль";
-                        return false;
-                    }
-                strError = string.Empty;
-                return true;
-            }
-            catch (Exception ex)
-            {
-                strError = ex.Message;
-                return false;
-            }
+                        throw new FaultException("Неверный логин или пароль");
+            }, out strError);
         }
 
         /// <summary>сессия АРМа; без входа - ошибка</summary>
