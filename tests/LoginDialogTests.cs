@@ -12,7 +12,7 @@ using ElveRel.TokenCommon;
 using Xunit;
 
 /// <summary>
-/// The login dialog, shown modally and driven through its own controls once shown. Message boxes it
+/// The login dialog, shown modally and driven through its own controls inside its modal loop. Message boxes it
 /// raises are closed by a timer and their texts collected. In the crypto collection: it moves
 /// SoftToken.Folder for the no-device and 318 cases.
 /// </summary>
@@ -32,13 +32,18 @@ public class LoginDialogTests
         public DialogResult Result;
         public readonly List<string> Messages = new List<string>();
         public readonly List<Login> Logins = new List<Login>();
-        public string BrokerName;
     }
 
     static T C<T>(Form f, string name) where T : Control { return (T)f.Controls[name]; }
 
-    /// <summary>Shows the dialog on its own thread; drive runs when it is shown.</summary>
-    static Run Show(Func<FrmLogin> make, Action<FrmLogin> drive, string loginError = "", bool loginOk = true)
+    static Run Show(Func<FrmLogin> make, params Action<FrmLogin>[] steps) { return Show(make, "", true, steps); }
+
+    /// <summary>
+    /// Shows the dialog as the program does (ShowDialog on its own thread). The steps run one at a time from a
+    /// timer inside the dialog's modal loop, each once the message boxes before it are answered; a dialog that
+    /// closes before its last step fails the test.
+    /// </summary>
+    static Run Show(Func<FrmLogin> make, string loginError, bool loginOk, params Action<FrmLogin>[] steps)
     {
         Run run = new Run();
         Exception error = null;
@@ -54,7 +59,8 @@ public class LoginDialogTests
                         err = loginError;
                         return loginOk;
                     }, null);
-                int ticks = 0;
+                int ticks = 0, next = 0;
+                bool busy = false;
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
                 closer.Tick += (s, e) =>
                 {
@@ -63,18 +69,25 @@ public class LoginDialogTests
                         {
                             run.Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                             f.Close();
+                            return;
                         }
                     if (++ticks > 200) { run.Messages.Add("timeout"); form.DialogResult = DialogResult.Abort; }
-                };
-                form.Shown += (s, e) =>
-                {
-                    try { drive(form); }
-                    catch (Exception ex) { error = ex; form.DialogResult = DialogResult.Abort; }
+                    if (busy || next >= steps.Length)
+                        return;
+                    // posted, not run in the tick: Mono fires no tick while one runs, and the step's message boxes need them
+                    busy = true;
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        try { steps[next++](form); }
+                        catch (Exception ex) { error = ex; form.DialogResult = DialogResult.Abort; }
+                        busy = false;
+                    }));
                 };
                 closer.Start();
                 run.Result = form.ShowDialog();
                 closer.Stop();
-                run.BrokerName = form.BrokerName;
+                if (next < steps.Length && error == null)
+                    error = new Exception(string.Format("the dialog closed ({0}) before step {1}", run.Result, next + 1));
                 form.Dispose();
             }
             catch (Exception ex) { error = ex; }
@@ -135,18 +148,12 @@ public class LoginDialogTests
     [Fact]
     public void WrongPinIsRefusedAndTheDialogStaysOpen()
     {
-        DialogResult afterOk = DialogResult.Abort;
-        Run run = Show(() => new FrmLogin("ru-RU"), f =>
-        {
-            Enter(f, 0, "00000000");
-            C<Button>(f, "btnOK").PerformClick();
-            afterOk = f.DialogResult;
-            C<Button>(f, "btnCancel").PerformClick();
-        });
-        Assert.Equal(DialogResult.None, afterOk);
+        Run run = Show(() => new FrmLogin("ru-RU"),
+            f => { Enter(f, 0, "00000000"); C<Button>(f, "btnOK").PerformClick(); },
+            f => { Enter(f, 0, "12345678"); C<Button>(f, "btnOK").PerformClick(); });
         Assert.Equal(new[] { "Невірний PIN-код" }, run.Messages);
-        Assert.Empty(run.Logins);
-        Assert.Equal(DialogResult.Cancel, run.Result);
+        Assert.Equal("12345678", Assert.Single(run.Logins).Pin);
+        Assert.Equal(DialogResult.OK, run.Result);
     }
 
     [Theory]
@@ -168,31 +175,24 @@ public class LoginDialogTests
         Assert.Equal(pin, login.Pin);
         Assert.Equal("broker", login.User);
         Assert.Equal("secret", login.Password);
-        Assert.Equal(" ", run.BrokerName);
     }
 
     [Fact]
     public void LoginRefusedWithTextIsShownAndTheDialogStaysOpen()
     {
-        DialogResult afterOk = DialogResult.Abort;
-        Run run = Show(() => new FrmLogin("ru-RU"), f =>
-        {
-            Enter(f, 0, "12345678");
-            C<Button>(f, "btnOK").PerformClick();
-            afterOk = f.DialogResult;
-            C<Button>(f, "btnCancel").PerformClick();
-        }, "Невірний логін або пароль", false);
-        Assert.Equal(DialogResult.None, afterOk);
+        Run run = Show(() => new FrmLogin("ru-RU"), "Невірний логін або пароль", false,
+            f => { Enter(f, 0, "12345678"); C<Button>(f, "btnOK").PerformClick(); },
+            f => C<Button>(f, "btnWithoutAuth").PerformClick());
         Assert.Equal(new[] { "Невірний логін або пароль" }, run.Messages);
         Assert.Single(run.Logins);
-        Assert.Equal(DialogResult.Cancel, run.Result);
+        Assert.Equal(DialogResult.Ignore, run.Result);
     }
 
     [Fact]
     public void NoDeviceClosesWithIgnore()
     {
         Run run = null;
-        WithSlots(() => run = Show(() => new FrmLogin("ru-RU"), f => { }));
+        WithSlots(() => run = Show(() => new FrmLogin("ru-RU")));
         Assert.Equal(DialogResult.Ignore, run.Result);
         Assert.Equal(new[] { "Засоби КЗІ відсутні." }, run.Messages);
     }

@@ -354,10 +354,12 @@ public class SolveToOfficeServerTests : OfficeDesks
     {
         Login(1);
         string acc = DateTime.Now.Ticks.ToString().Substring(8);
+        int filterWidth = 0;
         Action<Form> drive = d => d.BeginInvoke((Action)(() =>
         {
             if (d is SolveTo.Accounts.frmSelectKeeper)
             {
+                filterWidth = d.Controls.OfType<ToolStrip>().Single().Items["txtFilter"].Width;
                 DataGridView g = OfficeUi.Find<DataGridView>(d, "dtgKeepers");
                 g.CurrentCell = g.Rows[0].Cells[0];
                 Invoke(d, "dtgKeepers_CellDoubleClick", g, new DataGridViewCellEventArgs(0, 0));
@@ -380,6 +382,7 @@ public class SolveToOfficeServerTests : OfficeDesks
             }
         }, drive);
         Assert.Empty(msgs);
+        Assert.Equal(150, filterWidth);
         Assert.Equal("K001", cDataLayer.dsOTC.tblPaperAccounts.Rows.Cast<DataRow>().Single(r => (string)r["KeeperAccNo"] == acc)["KeeperMDO"]);
         Assert.Equal("300023", cDataLayer.dsOTC.tblMoneyAccounts.Rows.Cast<DataRow>().Single(r => (string)r["BankAccNo"] == acc)["MFO"]);
     }

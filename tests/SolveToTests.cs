@@ -181,7 +181,9 @@ public class SolveToProgramTests
                 Assert.Equal(4, cDataLayer.tblListing.Count);
                 Click(main, "tsbListing_Click");                              // Список ЦБ
                 frmListing listing = main.MdiChildren.OfType<frmListing>().Single();
-                Field<ToolStripTextBox>(listing, "txtFilter").Text = "UA2000000002";
+                ToolStripTextBox filter = Field<ToolStripTextBox>(listing, "txtFilter");
+                Assert.Equal(100, filter.Width);                              // typed in, so laid out with its width
+                filter.Text = "UA2000000002";
                 Assert.Equal(1, Field<BindingSource>(listing, "bsListing").Count);
                 Click(listing, "tsbUpdate_Click");
                 Assert.Equal(1, Field<BindingSource>(listing, "bsListing").Count);

@@ -713,8 +713,7 @@ namespace BITUserAuthentication
 				if (b)
 				{
 					MessageBox.Show(this, TranslateAuthMsg.NotToken, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					// btnOK has DialogResult OK set in the designer, so every path that must keep
-					// the dialog open has to reset DialogResult to None.
+					// btnOK has no DialogResult of its own: each path sets it, None keeps the dialog open.
 					this.DialogResult = DialogResult.None;
 					return;
 				}

@@ -21,6 +21,7 @@ namespace SolveTo.Accounts
         public frmSelectKeeper(int DepoID, string strFilter)
         {
             InitializeComponent();
+            txtFilter.TextBox.MinimumSize = new System.Drawing.Size(150, 0); // Mono lays a ToolStripTextBox out 0 px wide
             nDepoID = DepoID;
             txtFilter.Text = strFilter;
         }

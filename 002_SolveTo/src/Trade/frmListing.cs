@@ -13,6 +13,7 @@ namespace SolveTo.Trade
         public frmListing()
         {
             InitializeComponent();
+            txtFilter.TextBox.MinimumSize = new System.Drawing.Size(100, 0); // Mono lays a ToolStripTextBox out 0 px wide
 
             bsListing.DataSource = tblListing;
             dtgListing.AutoGenerateColumns = false;

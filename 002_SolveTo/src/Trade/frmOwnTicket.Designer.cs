@@ -76,6 +76,7 @@ namespace SolveTo.Trade
             // tstxtMessage
             // 
             this.tstxtMessage.Size = new System.Drawing.Size(200, 25);
+            this.tstxtMessage.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             this.tstxtMessage.Name = "tstxtMessage";
             // 
             // toolStripSeparator1
