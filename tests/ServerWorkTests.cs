@@ -126,6 +126,33 @@ public class ServerWorkTests
     }
 
     [Fact]
+    public void AnotherBrokersQuoteIsSeenAndAcceptableOnlyWithinItsPeriod()
+    {
+        Desk b3 = new Desk("broker3", "password3"), b1 = new Desk("broker1", "password1");
+        Func<double, double, cTicket> within = (from, to) =>
+        {
+            cTicket t = Ticket(false);
+            t.PeriodFrom = DateTime.Now.AddSeconds(from);
+            t.PeriodTo = DateTime.Now.AddSeconds(to);
+            return t;
+        };
+        string err;
+        foreach (cTicket t in new[] { within(-7200, -3600), within(3600, 7200) })
+        {
+            long id = b3.Post(t);
+            Assert.Empty(b1.Feed().Select("TicketID = " + id));
+            Assert.False(b1.Accept(id, true, out err));
+        }
+        long ending = b3.Post(within(-3600, 2)), live = b3.Post(within(-3600, 3600));
+        long step = -2;
+        err = string.Empty;
+        Assert.Single(b1.Open<dsIOTC.tblTicketDataTable>(b1.Svc.GetSecureTickets(b1.Arm, ref step, ref err)).Select("TicketID = " + ending));
+        System.Threading.Thread.Sleep(3500);                     // its period ends: the market changes for the other desk
+        Assert.Empty(b1.Open<dsIOTC.tblTicketDataTable>(b1.Svc.GetSecureTickets(b1.Arm, ref step, ref err)).Select("TicketID = " + ending));
+        Assert.True(b1.Accept(live, true, out err), err);
+    }
+
+    [Fact]
     public void OnlyOwnTicketIsRemovedOwnNotAcceptedAddressedOneHiddenFromOthers()
     {
         Desk b1 = new Desk("broker1", "password1"), b3 = new Desk("broker3", "password3");
@@ -201,15 +228,21 @@ public class ServerWorkTests
     }
 
     [Fact]
-    public void ContractNumberIsSetOnTheJournalContract()
+    public void JournalContractCarriesBothBrokersAndTakesItsNumber()
     {
         Desk b1 = new Desk("broker1", "password1", true), b3 = new Desk("broker3", "password3");
         long deal = Deal(b1, b3);
+        const string odesa = "г. Одесса, ул. Дерибасовская, 3", kyiv = "г. Киев, ул. Крещатик, 10";
+        DataRow row = b3.Register().First(r => r.AcceptedTicketID == deal);
+        Assert.Equal(new object[] { odesa, kyiv }, new[] { row["AskLawerAddress"], row["BidLawerAddress"] });
         string err = string.Empty, num = string.Empty;
         Assert.True(b1.Svc.SendApplication(b1.Arm, b1.Sign(new cApplication { AcceptedTicketID = deal, KeeperMDO = "100001" }), ref err), err);
         Func<dsIOTC.tblJournalContractsRow> journal = () => b3.Open<dsIOTC.tblJournalContractsDataTable>(
             b3.Svc.GetSecureJournalContracts(b3.Arm, false, null, null)).First(r => (long)r["AcceptedTicketID"] == deal);
         Assert.Equal("Депозитарий НБУ", journal().BidKeeperName);
+        dsIOTC.tblJournalContractsRow j = journal();
+        Assert.Equal(new[] { odesa, "Лицензия НКЦБФР серия АЕ № 100003 от 20.09.2015", kyiv, "Лицензия НКЦБФР серия АЕ № 100001 от 01.03.2013" },
+            new[] { j.AskLawerAddress, j.AskLicenseText, j.BidLawerAddress, j.BidLicenseText });
         Assert.True(b3.Svc.SetContractNum(b3.Arm, b3.Pack(new cNum { JournalID = journal().JournalID }), ref num, ref err), err);
         Assert.Equal(journal().JournalID.ToString(), num);
         Assert.True(b3.Svc.SetContractNum(b3.Arm, b3.Pack(new cNum { JournalID = journal().JournalID, Num = "Д-7" }), ref num, ref err), err);

@@ -410,6 +410,7 @@ public class SolveToOfficeServerTests : OfficeDesks
         string order = Path.Combine(Root, "order.rtf");
         frmJournalContracts.WriteDepoOrder(contract, order);
         Assert.Contains("UA1000000001", File.ReadAllText(order));
+        Assert.Contains("01.03.2013", File.ReadAllText(order));      // the seller's (B001's) licence, #BrokerLicense
         dsIOTC.tblAcceptedTicketsRow deal = cDataLayer.GetAcceptedTickets(null, null).Single(r => r.AcceptedTicketID == (long)contract["AcceptedTicketID"]);
         List<string> msgs = OfficeUi.MailContract(deal, order);
         Assert.Equal(new[] { "Договор отправлен контрагенту!" }, msgs);

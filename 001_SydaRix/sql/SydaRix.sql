@@ -12,8 +12,9 @@ GRANT ALL ON TIS_new_demo2.* TO 'otc'@'localhost', 'otc'@'127.0.0.1';
 
 USE MILEZO_OTC;
 
--- брокеры и их АРМы (логин, пароль как SHA-256)
-CREATE TABLE tblBrokers (ID_BrokerOTC VARCHAR(20) PRIMARY KEY, LawerName VARCHAR(255), EDRPOU VARCHAR(20));
+-- брокеры (юридический адрес, лицензия) и их АРМы (логин, пароль как SHA-256)
+CREATE TABLE tblBrokers (ID_BrokerOTC VARCHAR(20) PRIMARY KEY, LawerName VARCHAR(255), EDRPOU VARCHAR(20), LawerAddress VARCHAR(255),
+  LicenseText VARCHAR(255));
 CREATE TABLE tblArm (ID_Arm_OTC VARCHAR(20) PRIMARY KEY, ID_BrokerOTC VARCHAR(20) NOT NULL REFERENCES tblBrokers(ID_BrokerOTC),
   Login VARCHAR(50) NOT NULL UNIQUE, Password CHAR(64) NOT NULL);
 
@@ -98,7 +99,8 @@ FROM tblTickets t JOIN tblBrokers b ON b.ID_BrokerOTC = t.ID_BrokerOTC JOIN tblL
   LEFT JOIN tblPaperTypes p ON p.TypeName = l.PaperTypeName LEFT JOIN tblMarketPlaces m ON m.MarketPlaceID = t.MarketPlaceID;
 
 -- сторона сделки: тикет, брокер, клиент
-CREATE VIEW vwTicketSide AS SELECT t.TicketID, t.ID_BrokerOTC AS BrokerID, b.LawerName AS BrokerName, b.EDRPOU, c.ClientName,
+CREATE VIEW vwTicketSide AS SELECT t.TicketID, t.ID_BrokerOTC AS BrokerID, b.LawerName AS BrokerName, b.EDRPOU, b.LawerAddress,
+  b.LicenseText, c.ClientName,
   c.EDRPOU AS ClientEDRPOU, c.EDRISI AS ClientEDRISI, c.INN AS ClientINN, c.PassportNo AS ClientPassportNo,
   c.IsLawerClient AS ClientIsLawerClient, c.IsNerez AS ClientIsNerez, c.NerezCode AS ClientNerezCode, c.CountryCode AS ClientCountryCode
 FROM tblTickets t JOIN tblBrokers b ON b.ID_BrokerOTC = t.ID_BrokerOTC LEFT JOIN tblBrokerClients c ON c.ID_Client = t.ClientID;
@@ -109,11 +111,13 @@ CREATE VIEW vwAcceptedTickets AS SELECT a.AcceptedTicketID, a.ContractDate, a.St
   t.PaperTypeName, l.Dod7TypeName AS dod7Name, l.PAPERS_COS, t.CurrencyCode, l.TermRepaymentTo, t.Price, t.Quantity,
   t.Price * t.Quantity AS SUMM, t.NKD, t.TermDelivery, t.TermPayment, t.Price2, t.Price2 * t.Quantity AS Summ2, t.NKD2, t.TermPart2,
   t.RepoPeriod, t.RepoRate, t.RepoRateSum,
-  a.AskTicket, s.BrokerID AS AskBrokerID, s.BrokerName AS AskBrokerName, s.EDRPOU AS AskEDRPOU, s.ClientName AS AskClientName,
+  a.AskTicket, s.BrokerID AS AskBrokerID, s.BrokerName AS AskBrokerName, s.EDRPOU AS AskEDRPOU, s.LawerAddress AS AskLawerAddress,
+  s.LicenseText AS AskLicenseText, s.ClientName AS AskClientName,
   s.ClientEDRPOU AS AskClientEDRPOU, s.ClientEDRISI AS AskClientEDRISI, s.ClientINN AS AskClientINN,
   s.ClientPassportNo AS AskClientPassportNo, s.ClientIsLawerClient AS AskClientIsLawerClient, s.ClientIsNerez AS AskClientIsNerez,
   s.ClientNerezCode AS AskClientNerezCode, s.ClientCountryCode AS AskClientCountryCode,
-  a.BidTicket, d.BrokerID AS BidBrokerID, d.BrokerName AS BidBrokerName, d.EDRPOU AS BidEDRPOU, d.ClientName AS BidClientName,
+  a.BidTicket, d.BrokerID AS BidBrokerID, d.BrokerName AS BidBrokerName, d.EDRPOU AS BidEDRPOU, d.LawerAddress AS BidLawerAddress,
+  d.LicenseText AS BidLicenseText, d.ClientName AS BidClientName,
   d.ClientEDRPOU AS BidClientEDRPOU, d.ClientEDRISI AS BidClientEDRISI, d.ClientINN AS BidClientINN,
   d.ClientPassportNo AS BidClientPassportNo, d.ClientIsLawerClient AS BidClientIsLawerClient, d.ClientIsNerez AS BidClientIsNerez,
   d.ClientNerezCode AS BidClientNerezCode, d.ClientCountryCode AS BidClientCountryCode
@@ -141,10 +145,10 @@ WHERE a.IsRemoval IS NULL AND a.IsRejected IS NULL;
 -- журнал договоров (GetSecureJournalContracts): сделка и заявки сторон
 CREATE VIEW vwJournalContracts AS SELECT j.JournalID, j.Num, j.ContractDate, j.AcceptedTicketID, t.EmmitName, t.EMMIT_EDRP, t.ISIN,
   t.PaperTypeName, t.PAPERS_COS, t.PAPERS_COS * t.Quantity AS NominalSumm, t.Price, t.Quantity, t.SUMM,
-  t.AskBrokerID, t.AskBrokerName, t.AskEDRPOU, s.Passport AS AskPassport, s.ClientID AS AskClientID, s.ClientINN AS AskClientINN,
+  t.AskBrokerID, t.AskBrokerName, t.AskEDRPOU, t.AskLicenseText, t.AskLawerAddress, s.Passport AS AskPassport, s.ClientID AS AskClientID, s.ClientINN AS AskClientINN,
   s.ClientEDRPOU AS AskClientEDRPOU, s.ClientName AS AskClientName, s.ClientAddress AS AskClientAddress,
   s.KeeperEDRPOU AS AskKeeperEDRPOU, s.KeeperName AS AskKeeperName, s.KeeperMDO AS AskKeeperMDO, s.KeeperAccNo AS AskKeeperAccNo,
-  t.BidBrokerID, t.BidBrokerName, t.BidEDRPOU, d.Passport AS BidPassport, d.ClientID AS BidClientID, d.ClientINN AS BidClientINN,
+  t.BidBrokerID, t.BidBrokerName, t.BidEDRPOU, t.BidLicenseText, t.BidLawerAddress, d.Passport AS BidPassport, d.ClientID AS BidClientID, d.ClientINN AS BidClientINN,
   d.ClientEDRPOU AS BidClientEDRPOU, d.ClientName AS BidClientName, d.ClientAddress AS BidClientAddress,
   d.KeeperEDRPOU AS BidKeeperEDRPOU, d.KeeperName AS BidKeeperName, d.KeeperMDO AS BidKeeperMDO, d.KeeperAccNo AS BidKeeperAccNo,
   EXISTS (SELECT 1 FROM tblJournalContractMail m WHERE m.AcceptedTicketID = j.AcceptedTicketID) AS IsArc
@@ -229,8 +233,10 @@ END //
 DELIMITER ;
 
 -- тестовые брокеры (АРМы - OU сертификатов stubs/make-test-pki.sh)
-INSERT INTO tblBrokers VALUES ('B001', 'ТОВ "Брокер Один"', '30000001'), ('B002', 'ТОВ "Брокер Два"', '30000002'),
-  ('B003', 'ТОВ "Брокер Три"', '30000003');
+INSERT INTO tblBrokers VALUES
+  ('B001', 'ТОВ "Брокер Один"', '30000001', 'г. Киев, ул. Крещатик, 10', 'Лицензия НКЦБФР серия АЕ № 100001 от 01.03.2013'),
+  ('B002', 'ТОВ "Брокер Два"', '30000002', 'г. Львов, пл. Рынок, 2', 'Лицензия НКЦБФР серия АЕ № 100002 от 15.05.2014'),
+  ('B003', 'ТОВ "Брокер Три"', '30000003', 'г. Одесса, ул. Дерибасовская, 3', 'Лицензия НКЦБФР серия АЕ № 100003 от 20.09.2015');
 INSERT INTO tblArm VALUES ('ARM001', 'B001', 'broker1', SHA2('password1', 256)), ('ARM002', 'B002', 'broker2', SHA2('password2', 256)),
   ('ARM003', 'B003', 'broker3', SHA2('password3', 256));
 

@@ -127,7 +127,8 @@ namespace SydaRix
         const string strFeed = "SELECT v.*, IF(v.ID_BrokerOTC = @Broker, c.ClientName, NULL) AS ClientName, " +
             "IF(v.ID_BrokerOTC = @Broker, COALESCE(c.EDRPOU, c.INN), NULL) AS ClientCode FROM vwTickets v " +
             "LEFT JOIN tblBrokerClients c ON c.ID_Client = v.ClientID WHERE v.IsActive AND (NOT v.IsAddressToBroker OR " +
-            "v.ID_BrokerOTC = @Broker OR v.TicketID IN (SELECT TicketID FROM tblTicketVisibleBrokers WHERE ID_BrokerOTC = @Broker))";
+            "v.ID_BrokerOTC = @Broker OR v.TicketID IN (SELECT TicketID FROM tblTicketVisibleBrokers WHERE ID_BrokerOTC = @Broker)) " +
+            "AND (v.ID_BrokerOTC = @Broker OR NOW() BETWEEN IFNULL(v.PeriodFrom, NOW()) AND IFNULL(v.PeriodTo, NOW()))";
 
         /// <summary>тикет; принятие (OrderTypeID 2, MainTicketID) действующего тикета другого брокера заключает сделку</summary>
         public bool SendTicket(string ID_Arm, byte[] data, ref string strError)
@@ -174,7 +175,8 @@ namespace SydaRix
         }
 
         /// <summary>
-        /// Рынок (SecureDataController). Шаг торгов растет при каждом изменении рынка (новый, снятый, принятый тикет).
+        /// Рынок (SecureDataController). Шаг торгов растет при каждом изменении рынка (новый, снятый, принятый тикет) и
+        /// когда наступает начало или конец периода действия тикета (чужие тикеты видны только в своем периоде).
         /// nTradeStep клиента равен текущему шагу - рынок не изменился: null. Иначе (в т.ч. -2 при обновлении) - все
         /// действующие тикеты, видимые брокеру (dsIOTC.tblTicket), и nTradeStep = текущий шаг.
         /// </summary>
@@ -183,7 +185,8 @@ namespace SydaRix
             try
             {
                 cClient cl = Session(ID_Arm);
-                long nStep = Convert.ToInt64(Rows("SELECT nTradeStep FROM tblTradeStep").Rows[0][0]);
+                long nStep = Convert.ToInt64(Rows("SELECT nTradeStep + (SELECT COUNT(*) FROM tblTickets WHERE PeriodFrom <= NOW()) + " +
+                    "(SELECT COUNT(*) FROM tblTickets WHERE PeriodTo < NOW()) FROM tblTradeStep").Rows[0][0]);
                 strError = string.Empty;
                 if (nStep == nTradeStep)
                     return null;
