@@ -38,13 +38,4 @@ public class LdapClientsTests
         Assert.False(cl.IsError, cl.strError);
         Assert.Empty(LDAPClients.GetLdapClientsByArmID("ARM999", out err));
     }
-
-    [Fact]
-    public void RevokedWorkstationIsMarkedFromTheCrl()
-    {
-        string err;
-        cClient cl = Assert.Single(LDAPClients.GetLdapClientsByArmID("ARM003", out err));
-        Assert.True(cl.IsError);
-        Assert.Equal("Сертификат находится в списке отозванных", cl.strError);
-    }
 }

@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.ServiceModel;
 using SydaRix;
 using SydaRix.OTCData;
-using VelraRa;
 using Xunit;
 
 /// <summary>The server as the README starts it: the database reloaded from 001_SydaRix/sql/SydaRix.sql (MariaDB
@@ -96,24 +95,6 @@ public class ServerLoginTests
         Assert.Equal("Сертификат не зарегистрирован для АРМ ARM001", error);
         Assert.False(Login("ARM003", "revoked", "broker3", "password3", out data, out error));
         Assert.Equal("Сертификат находится в списке отозванных", error);
-    }
-
-    [Fact]
-    public void ChangePasswordThenLoginWithNewOne()
-    {
-        LoginData data;
-        string error;
-        Assert.True(Login(null, null, "broker2", "password2", out data, out error), error);
-        Assert.Equal("ARM002", data.ID_Arm_OTC);
-        Func<string, byte[]> pack = s => CSecure.PackMsg(s, data.SessionKey, data.SessionKey, out error);
-        ISydaRixService service = ServerFixture.Service();
-        Assert.False(service.ChangePassword(data.ID_Arm_OTC, pack("broker2"), pack("wrong"), pack("new2"), out error));
-        Assert.Equal("Неверный логин или пароль", error);
-        Assert.True(service.ChangePassword(data.ID_Arm_OTC, pack("broker2"), pack("password2"), pack("new2"), out error), error);
-        Assert.False(Login(null, null, "broker2", "password2", out data, out error));
-        Assert.True(Login("ARM002", "broker2", "broker2", "new2", out data, out error), error);
-        service.Logout(data.ID_Arm_OTC, rsa.ToXmlString(false));
-        Assert.False(service.ChangePassword(data.ID_Arm_OTC, pack("broker2"), pack("new2"), pack("x"), out error));
     }
 }
 

@@ -264,41 +264,6 @@ public abstract class OfficeDesks : IDisposable
     }
 }
 
-[Collection("server")]
-public class SolveToMailTests : OfficeDesks
-{
-    [Fact]
-    public void ContractMailedByDeskAReachesDeskBWhoSignsItBack()
-    {
-        As("B001");
-        dsIOTC.tblJournalContractsRow contract = SolveToOfficeTests.Contract(new dsIOTC.tblJournalContractsDataTable());
-        string file = Path.Combine(Root, "order.rtf");
-        frmJournalContracts.WriteDepoOrder(contract, file);
-        dsIOTC.tblAcceptedTicketsDataTable deals = new dsIOTC.tblAcceptedTicketsDataTable();
-        deals.Rows.Add();
-        foreach (string c in new[] { "AcceptedTicketID", "AskBrokerID", "AskBrokerName", "BidBrokerID", "BidBrokerName" })
-            deals[0][c] = contract[c];
-        Assert.Equal(new[] { "Договор отправлен контрагенту!" }, OfficeUi.MailContract(deals[0], file));
-        MailRelay.Relay.Pass(Root);
-
-        As("B002");
-        List<string> msgs;
-        string shown = null;
-        dsMailInfo.tblMailsRow got = Exchange(out msgs, f => { shown = f.Controls[0].Text; f.Close(); }, "tsbSenderCert", "tsbAccept").Single();
-        Assert.Equal(new object[] { "B001", true, false, 7L, "order.rtf" }, new object[] { got.SenderName, got.IsAskSend, got.IsBidSend, got.TicketID, got.FileName });
-        Assert.Contains("CN=Broker One", shown);
-        Assert.Equal(new[] { "Подписать выбранный договор?" }, msgs);
-        MailRelay.Relay.Pass(Root);
-
-        As("B001");
-        dsMailInfo.tblMailsRow back = Exchange(out msgs, null).Single();
-        Assert.Equal(new object[] { "B002", true, true, "order.rtf" }, new object[] { back.SenderName, back.IsAskSend, back.IsBidSend, back.FileName });
-        Assert.Equal(File.ReadAllText(file), File.ReadAllText(back.FilePath));
-        Exchange(out msgs, null, "tsbDelete");
-        Assert.Empty(Directory.GetDirectories(Path.Combine(Root, "B001", "In")));
-    }
-}
-
 /// <summary>
 /// The office windows against the server as the README starts it, logged in with the brokers'
 /// certificates as SolveTo's start does; the mail goes through the relay stand-in between two desks.
@@ -418,13 +383,21 @@ public class SolveToOfficeServerTests : OfficeDesks
 
         Login(2);
         As("B002");
-        Exchange(out msgs, null, "tsbAccept");
+        string shown = null;
+        dsMailInfo.tblMailsRow got = Exchange(out msgs, f => { shown = f.Controls[0].Text; f.Close(); }, "tsbSenderCert", "tsbAccept").Single();
+        Assert.Equal(new object[] { "B001", true, false, deal.AcceptedTicketID, "order.rtf" }, new object[] { got.SenderName, got.IsAskSend, got.IsBidSend, got.TicketID, got.FileName });
+        Assert.Contains("CN=Broker One", shown);
+        Assert.Equal(new[] { "Подписать выбранный договор?" }, msgs);
         MailRelay.Relay.Pass(Root);
+        Exchange(out msgs, null, "tsbDelete");
+        Assert.Empty(Directory.GetDirectories(Path.Combine(Root, "B002", "In")));
 
         Login(1);
         As("B001");
-        Exchange(out msgs, null, "tsbSetCompleteContract");
+        dsMailInfo.tblMailsRow back = Exchange(out msgs, null, "tsbSetCompleteContract").Single();
+        Assert.Equal(new object[] { "B002", true, true }, new object[] { back.SenderName, back.IsAskSend, back.IsBidSend });
         Assert.Equal(new[] { "Установить статус Заключен?", "Статус Заключен установлен!" }, msgs);
+        Assert.Empty(Directory.GetDirectories(Path.Combine(Root, "B001", "In")));
         DataTable mail = null;
         OfficeUi.Run(() =>
         {
