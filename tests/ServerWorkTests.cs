@@ -239,8 +239,8 @@ public class ServerWorkTests
         Assert.True(b1.Svc.SendApplication(b1.Arm, b1.Sign(new cApplication { AcceptedTicketID = deal, KeeperMDO = "100001" }), ref err), err);
         Func<dsIOTC.tblJournalContractsRow> journal = () => b3.Open<dsIOTC.tblJournalContractsDataTable>(
             b3.Svc.GetSecureJournalContracts(b3.Arm, false, null, null)).First(r => (long)r["AcceptedTicketID"] == deal);
-        Assert.Equal("Депозитарий НБУ", journal().BidKeeperName);
         dsIOTC.tblJournalContractsRow j = journal();
+        Assert.Equal("Депозитарий НБУ", j.BidKeeperName);
         Assert.Equal(new[] { odesa, "Лицензия НКЦБФР серия АЕ № 100003 от 20.09.2015", kyiv, "Лицензия НКЦБФР серия АЕ № 100001 от 01.03.2013" },
             new[] { j.AskLawerAddress, j.AskLicenseText, j.BidLawerAddress, j.BidLicenseText });
         Assert.True(b3.Svc.SetContractNum(b3.Arm, b3.Pack(new cNum { JournalID = journal().JournalID }), ref num, ref err), err);
