@@ -348,9 +348,8 @@ namespace ElveRel
             }
             finally // закрыть соединение с токеном после окончания операций
             {
-                // Logout runs on success and failure alike; the session is logged out here and not
-                // disposed.
-                if (tkSession != null) tkSession.logout();
+                // The session is disposed on success and failure alike.
+                if (tkSession != null) tkSession.Dispose();
             }
         }
 				/// <summary>

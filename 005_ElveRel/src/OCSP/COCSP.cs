@@ -121,8 +121,12 @@ namespace ElveRel.OCSP
                 int status = 0;
                 CertificateValidationPolicy policy = new UkraineQcPolicy();
 
-                bool isValid = certCA.isSignerOf(cert);
-                isValid = certCA.isSignerOf(ocspCert);
+                bool isValid = certCA.isSignerOf(cert) && certCA.isSignerOf(ocspCert);
+                if (!isValid)
+                {
+                    strVerivyStatus = "Certificate or OCSP certificate is not issued by the CA";
+                    return false;
+                }
                 if (!validator.validate(ocspCert, KeyPurposeId.id_kp_OCSPSigning, default(DateTime),  policy, ref status))
                 {
                     strVerivyStatus = string.Format("Invalid OCSP certificate: error {0} : {1}",
