@@ -120,6 +120,7 @@ public class CryptoTests
         byte[] wrong = key.Reverse().ToArray();
         Assert.Null(CSecure.ExtractMsg(packed, wrong, iv, out err));
         Assert.NotEmpty(err);
+        Assert.NotEqual(packed, CSecure.PackMsg("quote", key, key.Take(16).ToArray(), out err)); // the IV counts
     }
 
     [Fact]
@@ -132,6 +133,9 @@ public class CryptoTests
         Assert.NotNull(rawSign);
         Assert.Null(CSecure.ExtractSignMsg(packed, out rawSign, out rawMessage, key, iv, broker2.getEncoded(), out err));
         Assert.StartsWith("Secure.ExtractSignMsg", err);
+        // an unsigned message is refused before any type in it is built
+        Assert.Null(CSecure.ExtractSignMsg(CSecure.PackMsg(new List<string> { "application" }, key, iv, out err), out rawSign, out rawMessage, key, iv, broker1.getEncoded(), out err));
+        Assert.Contains("Type not allowed", err);
     }
 
     [Fact]

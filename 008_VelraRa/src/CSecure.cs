@@ -62,6 +62,7 @@ namespace VelraRa
                 {
                     rawSign = CryptoService.SignData(rawSource);
                 }
+                if (rawSign == null) { strError = "Secure.PackSignMsg : signing failed " + strError; return null; }
 
                 return objEncryptAndCompress(rawSign, Key, IV, out strError);
             }
@@ -93,7 +94,8 @@ namespace VelraRa
             rawExtractMessage = null;
             strError = String.Empty;
             string strErr = null;
-            Object messageobj = objDecryptAndDecompress(rawData, Key, IV, out strError);
+            // the signed message travels as a byte array: no type is built before its signature is checked
+            Object messageobj = objDecryptAndDecompress(rawData, Key, IV, out strError, new ByteArrayBinder());
             byte[] php_str = messageobj as byte[];
             if (php_str == null) { return null; }
 
@@ -264,7 +266,7 @@ namespace VelraRa
 
                 // Encryption
                 RijndaelManaged myRijndael = new RijndaelManaged();
-                myRijndael.Mode = CipherMode.ECB;
+                myRijndael.Mode = CipherMode.CBC;
                 myRijndael.Padding = PaddingMode.PKCS7;
 
                 MemoryStream msEncrypted = new MemoryStream();
@@ -307,7 +309,7 @@ namespace VelraRa
 
                 // Encryption
                 RijndaelManaged myRijndael = new RijndaelManaged();
-                myRijndael.Mode = CipherMode.ECB;
+                myRijndael.Mode = CipherMode.CBC;
                 myRijndael.Padding = PaddingMode.PKCS7;
                 MemoryStream msEncrypted = new MemoryStream();
 
@@ -342,7 +344,7 @@ namespace VelraRa
                 byte[] encrypted = new byte[rawInput.Length];
 
                 RijndaelManaged myRijndael = new RijndaelManaged();
-                myRijndael.Mode = CipherMode.ECB;
+                myRijndael.Mode = CipherMode.CBC;
                 myRijndael.Padding = PaddingMode.PKCS7;
 
                 using (CryptoStream csDecrypt = new CryptoStream(new MemoryStream(rawInput), myRijndael.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
@@ -366,7 +368,7 @@ namespace VelraRa
             }
         }
 
-        public static Object objDecryptAndDecompress(byte[] rawInput, byte[] Key, byte[] IV, out String strError)
+        public static Object objDecryptAndDecompress(byte[] rawInput, byte[] Key, byte[] IV, out String strError, System.Runtime.Serialization.SerializationBinder binder = null)
         {
             strError = String.Empty;
             try
@@ -375,7 +377,7 @@ namespace VelraRa
                 byte[] encrypted = new byte[rawInput.Length];
 
                 RijndaelManaged myRijndael = new RijndaelManaged();
-                myRijndael.Mode = CipherMode.ECB;
+                myRijndael.Mode = CipherMode.CBC;
                 myRijndael.Padding = PaddingMode.PKCS7;
 
                 using (CryptoStream csDecrypt = new CryptoStream(new MemoryStream(rawInput), myRijndael.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
@@ -387,6 +389,7 @@ namespace VelraRa
                 using (GZipStream zip = new GZipStream(new MemoryStream(encrypted), CompressionMode.Decompress, false))
                 {
                     BinaryFormatter bfDC = new BinaryFormatter();
+                    bfDC.Binder = binder;
                     obj = bfDC.Deserialize(zip);
                     zip.Close();
                 }
@@ -397,6 +400,15 @@ namespace VelraRa
             {
                 strError = "Secure.objDecryptAndDecompress: " + ex.Message;
                 return null;
+            }
+        }
+        // допускает при десериализации только массив байтов: любой тип отклоняется
+        private sealed class ByteArrayBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                throw new System.Runtime.Serialization.SerializationException(
+                    string.Format("Type not allowed: {0}", typeName));
             }
         }
         private static byte[] ReadAllBytes(GZipStream sZip)
@@ -417,9 +429,9 @@ namespace VelraRa
                     bbuff = temp;
                 }
                 curRead = sZip.Read(bbuff, offset, bsize);
-                offset += bsize;
+                offset += curRead;
                 totRead += curRead;
-                if (curRead < bsize)
+                if (curRead == 0)
                 {
                     break;
                 }
