@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using SydaRix;
 using Xunit;
 
@@ -24,6 +25,28 @@ public class LdapClientsTests
         Assert.Equal(new[] { "ARM001 Test Broker One Broker One", "ARM002 Test Broker Two Broker Two", "ARM003 Test Broker Three Broker Revoked" },
             list.Select(c => c.ID_Arm + " " + c.Name + " " + c.FIO).OrderBy(s => s));
         Assert.All(list, c => Assert.NotNull(c.ClientCertificate));
+        Assert.Null(LDAPClients.GetRootCertificate(list));
+        cClient root = new cClient("PERSPECTIVA", null, null, Const.LdapServerKey, null, null) { ClientCertificate = Pki.Cert("trusted/ca") };
+        list.Add(root);
+        Assert.Same(root.ClientCertificate, LDAPClients.GetRootCertificate(list));
+    }
+
+    [Fact]
+    public void EveryListenerHearsTheClientListChange()
+    {
+        int heard = 0;
+        cClient.UpdateClients one = n => Interlocked.Increment(ref heard), two = n => Interlocked.Increment(ref heard);
+        cClient.OnUpdateClients += one;
+        cClient.OnUpdateClients += two;
+        try
+        {
+            cClient.AddClient(new cClient(null, null, null, "ARM077", null, null));
+            cClient.RemoveClient("arm077");
+            Assert.Null(cClient.GetClient("ARM077"));
+            for (int i = 0; i < 100 && heard < 4; i++) Thread.Sleep(50);
+            Assert.Equal(4, heard);
+        }
+        finally { cClient.OnUpdateClients -= one; cClient.OnUpdateClients -= two; }
     }
 
     [Fact]

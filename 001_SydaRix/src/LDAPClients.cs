@@ -230,7 +230,7 @@ namespace SydaRix
 
         static public DsLib.Certificate GetRootCertificate(SortableList<cClient> Clients)
         {
-            cClient cl = Clients.Find(c => c.ID_Arm == Const.LdapServerKey && c.Name == "PERSPECTIVA" && c.Name == "CA");
+            cClient cl = Clients.Find(c => c.ID_Arm == Const.LdapServerKey && (c.Name == "PERSPECTIVA" || c.Name == "CA"));
             if (cl == null)
             {
                 return null;

@@ -112,8 +112,7 @@ namespace SydaRix
         public static event UpdateClients OnUpdateClients;
 
         /// <summary>
-        /// A process-wide list shared by all callers. AddClient changes it under _syncObject, while
-        /// the RemoveClient overloads do not take the lock themselves.
+        /// A process-wide list shared by all callers. It is read and changed under _syncObject.
         /// </summary>
         public static List<cClient> listClients = new List<cClient>();
         internal static object _syncObject = new object();
@@ -130,6 +129,7 @@ namespace SydaRix
                 return null;
             }
 
+            lock (_syncObject)
             foreach (cClient cl in listClients)
             {
                 // The match ignores case, so "ab1" and "AB1" refer to the same workstation.
@@ -148,9 +148,10 @@ namespace SydaRix
         {
             if (OnUpdateClients != null)
             {
-                // Handlers run asynchronously on a thread-pool thread and get the count read at
-                // the moment of the call, which may already be stale when they run.
-                OnUpdateClients.BeginInvoke(listClients.Count, null, null);
+                // Handlers run asynchronously on a thread-pool thread, each on its own, and get the
+                // count read at the moment of the call, which may already be stale when they run.
+                foreach (UpdateClients handler in OnUpdateClients.GetInvocationList())
+                    handler.BeginInvoke(listClients.Count, null, null);
                 
             }
 
@@ -201,6 +202,7 @@ namespace SydaRix
             }
             // Contains and Remove use reference equality, since cClient does not override Equals.
             // Only the exact instance stored in the list is removed.
+            lock (_syncObject)
             if (listClients.Contains(cl))
             {
                 listClients.Remove(cl);
