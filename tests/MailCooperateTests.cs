@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using ModuleMailCooperate;
 using Xunit;
 
@@ -52,6 +54,12 @@ public class MailCooperateTests : IDisposable
         Assert.Equal(new[] { "ContractOTC", "<x/>" }, sent.TechInfo.Select(r => r.Info));
         string attach = sent.MessageOUT[0].Attaches;
         Assert.Equal("contract", File.ReadAllText(Path.Combine(folder, attach, "contract.txt")));
+
+        object second = c.NewMailMessage();
+        c.SetTo(second, new AddressInfo { Name = "broker-b" });
+        DSMessage next = new DSMessage();
+        next.ReadXml(Path.Combine(outFolder, c.SendMessage(second), Cooperator.messFileNameXML));
+        Assert.Empty(next.TechInfo); // not the first message's
     }
 
     void Deliver(string guid, string subject, bool complete, params string[] techInfo)
@@ -86,6 +94,8 @@ public class MailCooperateTests : IDisposable
         Assert.Equal(new[] { "ContractOTC", "one" }, c.GetTechInfo(first));
         Assert.Equal(new[] { "two" }, c.GetTechInfo(all.Single(m => c.GetIdentity(m) == "m2")));
         Assert.Equal("m1.doc", c.GetAttachInfo(first).Values.Single());
+        Cooperator byId = Open();
+        Assert.Equal(new[] { "two" }, byId.GetTechInfo(byId.GetMessagesByIdentity(new List<string> { "m1", "m2" }).Single(m => byId.GetIdentity(m) == "m2")));
 
         c.DeleteMess(first);
         Assert.False(Directory.Exists(Path.Combine(inFolder, "m1")));
@@ -98,6 +108,26 @@ public class MailCooperateTests : IDisposable
         DSMessage ds = new DSMessage();
         ds.MessageIN.Rows.Add("..", "x", null, "s", "b");
         Assert.Throws<ArgumentException>(() => Open().DeleteMess(ds.MessageIN[0]));
+    }
+
+    [Fact]
+    public void MessageStatesComeFromTheLastReplyOnly()
+    {
+        Cooperator c = Open();
+        string request = Path.Combine(outFolder, Cooperator.messStateFileNameXML);
+        foreach (string guid in new[] { "m1", "m2" })
+        {
+            // the mail agent: answers the request in Out with the states in In
+            Task agent = Task.Run(() =>
+            {
+                while (!File.Exists(request) || !File.ReadAllText(request).Contains(guid)) Thread.Sleep(50);
+                DSMessage reply = new DSMessage();
+                reply.MessageStates.Rows.Add(guid, "delivered");
+                reply.WriteXml(Path.Combine(inFolder, Cooperator.messStateFileNameXML));
+            });
+            Assert.Equal(new[] { guid }, c.GetMessageStates(new List<string> { guid }).Rows.Cast<System.Data.DataRow>().Select(r => r["MesGuid"]));
+            agent.Wait();
+        }
     }
 
     [Fact]

@@ -129,12 +129,17 @@ namespace ModuleMailCooperate
                 {
                     // The message identifier is taken as the last path segment of the folder, so
                     // it must match the folder name exactly.
-                    string guid = subFolder.Substring(subFolder.LastIndexOf(@"\") + 1);
+                    string guid = Path.GetFileName(subFolder);
                     if (ids.Contains(guid))
                     {
                         // ReadXml appends to the shared set, so with one MessageIN row per file,
                         // row i is the one just read.
                         ds.ReadXml(messageFile[0]);
+                        // Incoming rows carry no MesGuid: they are stamped with the message's, as in
+                        // GetAllMessages, so each message gets only its own.
+                        foreach (string table in new[] { "TechInfo", "AttachedFileIN", "SignIN" })
+                            foreach (DataRow dr in ds.Tables[table].Rows)
+                                if (dr.IsNull("MesGuid")) dr["MesGuid"] = ds.MessageIN[i].MesGuid;
                         // The row index advances only for folders whose name is in ids.
                         res.Add(ds.MessageIN.Rows[i++]);
                     }
@@ -435,6 +440,7 @@ namespace ModuleMailCooperate
             //clear
             ds.MessageOUT.Clear();
             ds.RecieversOUT.Clear();
+            ds.TechInfo.Clear();
 
             // и возвращаем GUID сообщения
             return messPath;
@@ -495,7 +501,8 @@ namespace ModuleMailCooperate
             if (File.Exists(interStatesFile))
             {
                 // The reply is read into the shared data set, so the returned table is that set's
-                // table.
+                // table, cleared of the previous reply.
+                ds.MessageStates.Clear();
                 ds.ReadXml(interStatesFile);
                 return ds.MessageStates;
             }

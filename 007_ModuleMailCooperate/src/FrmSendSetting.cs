@@ -53,6 +53,8 @@ namespace ModuleMailCooperate
         {
             if (this.DgvSendSetting.SelectedRows != null && this.DgvSendSetting.SelectedRows.Count > 0)
             {
+                // the recipients of an earlier, refused press are dropped
+                ListAcc.Clear();
                 foreach (DataGridViewRow _r in this.DgvSendSetting.SelectedRows)
                 {
                     if (_r.Cells["ColAliasAcc"].Value != null && _r.Cells["ColAliasAcc"].Value != DBNull.Value)
@@ -133,13 +135,22 @@ namespace ModuleMailCooperate
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            if (!Directory.Exists(TxtInFolder.Text))
+            try
             {
-                Directory.CreateDirectory(TxtInFolder.Text);
+                if (!Directory.Exists(TxtInFolder.Text))
+                {
+                    Directory.CreateDirectory(TxtInFolder.Text);
+                }
+                if (!Directory.Exists(TxtOutFolder.Text))
+                {
+                    Directory.CreateDirectory(TxtOutFolder.Text);
+                }
             }
-            if (!Directory.Exists(TxtOutFolder.Text))
+            catch (Exception ex)
             {
-                Directory.CreateDirectory(TxtOutFolder.Text);
+                // a missing drive or a wrong path: the grid keeps its old data
+                MessageBox.Show(ex.Message);
+                return;
             }
             TempMC = new Cooperator();
             TempMC.Initialize(TxtInFolder.Text, TxtOutFolder.Text);
