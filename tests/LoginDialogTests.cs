@@ -177,13 +177,15 @@ public class LoginDialogTests
         Assert.Equal("secret", login.Password);
     }
 
-    [Fact]
-    public void LoginRefusedWithTextIsShownAndTheDialogStaysOpen()
+    [Theory]
+    [InlineData("Невірний логін або пароль", false)]
+    [InlineData("407 Proxy Authentication Required", true)]
+    public void LoginRefusedWithTextIsShownAndTheDialogStaysOpen(string error, bool proxy)
     {
-        Run run = Show(() => new FrmLogin("ru-RU"), "Невірний логін або пароль", false,
+        Run run = Show(() => new FrmLogin("ru-RU"), error, false,
             f => { Enter(f, 0, "12345678"); C<Button>(f, "btnOK").PerformClick(); },
             f => C<Button>(f, "btnWithoutAuth").PerformClick());
-        Assert.Equal(new[] { "Невірний логін або пароль" }, run.Messages);
+        Assert.Equal(new[] { proxy ? TranslateAuthMsg.DataError + ": " + TranslateAuthMsg.ProxyAuthNeeded : error }, run.Messages);
         Assert.Single(run.Logins);
         Assert.Equal(DialogResult.Ignore, run.Result);
     }
@@ -230,6 +232,20 @@ public class LoginDialogTests
         Assert.Equal("Avtor 318 #4: Broker One", shown);
         Assert.Equal(DialogResult.OK, run.Result);
         Assert.Equal(TokenMediaType.ASHET, Assert.Single(run.Logins).Type);
+
+        // a card that holds no certificate, chosen after a token that does: nothing is left to log in with
+        WithSlots(() =>
+        {
+            File.WriteAllText(Path.Combine(SoftToken.Folder, "4_ASHET.pem"), "");
+            run = Show(() => new FrmLogin("ru-RU"), f =>
+            {
+                C<ComboBox>(f, "cmbNKICards").SelectedIndex = 1;
+                shown = string.Format("{0}: {1}", C<ComboBox>(f, "cmbNKICards").Text, C<ComboBox>(f, "cmbCert").Text);
+                C<Button>(f, "btnCancel").PerformClick();
+            });
+        }, "1_USB.pem", "1_USB.pem");
+        Assert.Equal("Avtor 318 #4: ", shown);
+        Assert.NotEmpty(run.Messages);
     }
 
     [Fact]

@@ -421,6 +421,12 @@ namespace BITUserAuthentication
 			{ 
 				string strErrorLocal = string.Empty;
 
+				// The list is emptied before loading so that a failed read leaves no certificate
+				// from the previous device.
+				if (this.lstSertificates != null)
+					this.lstSertificates.Clear();
+				this.bindSrcCertificates.ResetBindings(false);
+
 				List<Certificate> lstCert = new List<Certificate>();
 				strErrorLocal = string.Empty;
 
@@ -428,9 +434,8 @@ namespace BITUserAuthentication
 				// entry.
 				byte[] cert = NKICard.Instance.GetSertRawFromNKI(strCardName, (byte)0x01, out strErrorLocal);
 
-				// This tests strError, which is still empty at this point, so only a null result
-				// leads to the error branch; strErrorLocal is only read there.
-				if ((cert != null) && (strError.Length <= 0))
+				// An error reported by the read leads to the error branch even with data returned.
+				if ((cert != null) && (strErrorLocal.Length <= 0))
 				{
 					Certificate crt = new Certificate(cert);
 					if (crt != null)
@@ -825,10 +830,9 @@ namespace BITUserAuthentication
 						b = (strError.Length > 0);
 						if (b)
 						{
-							// The check is "> 0", so an error text that begins with "407" is not
-							// mapped to the proxy-authentication message; only a later occurrence
-							// is.
-							b = (strError.IndexOf("407") > 0);
+							// An error text holding "407", at its start too, is mapped to the
+							// proxy-authentication message.
+							b = (strError.IndexOf("407") >= 0);
 							if (b)
 							{
 								strError = string.Format("{0}: {1}", TranslateAuthMsg.DataError, TranslateAuthMsg.ProxyAuthNeeded);
@@ -854,9 +858,8 @@ namespace BITUserAuthentication
 			}
 			catch (Exception ex)
 			{
-				// Inner-exception text is already placed in the format; the following lines append
-				// it a second time when present.
-				string strError = string.Format("{0}{1}{2}{1}Inner Exception:{1}{3}", TranslateAuthMsg.NotConnection, Environment.NewLine, ex.Message, ex.InnerException != null ? ex.InnerException.Message : "");
+				// The inner-exception text, when present, is appended by the following lines.
+				string strError = string.Format("{0}{1}{2}{1}Inner Exception:{1}", TranslateAuthMsg.NotConnection, Environment.NewLine, ex.Message);
 
 				bool b = (ex.InnerException == null);
 				if (!b)
