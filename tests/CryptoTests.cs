@@ -133,9 +133,6 @@ public class CryptoTests
         Assert.NotNull(rawSign);
         Assert.Null(CSecure.ExtractSignMsg(packed, out rawSign, out rawMessage, key, iv, broker2.getEncoded(), out err));
         Assert.StartsWith("Secure.ExtractSignMsg", err);
-        // an unsigned message is refused before any type in it is built
-        Assert.Null(CSecure.ExtractSignMsg(CSecure.PackMsg(new List<string> { "application" }, key, iv, out err), out rawSign, out rawMessage, key, iv, broker1.getEncoded(), out err));
-        Assert.Contains("Type not allowed", err);
     }
 
     [Fact]

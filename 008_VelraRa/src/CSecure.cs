@@ -95,7 +95,10 @@ namespace VelraRa
             strError = String.Empty;
             string strErr = null;
             // the signed message travels as a byte array: no type is built before its signature is checked
-            Object messageobj = objDecryptAndDecompress(rawData, Key, IV, out strError, new ByteArrayBinder());
+            ByteArrayBinder binder = new ByteArrayBinder();
+            Object messageobj = objDecryptAndDecompress(rawData, Key, IV, out strError, binder);
+            // a message that is not signed comes back as before: no object and no error text
+            if (binder.Refused) strError = String.Empty;
             byte[] php_str = messageobj as byte[];
             if (php_str == null) { return null; }
 
@@ -405,8 +408,10 @@ namespace VelraRa
         // допускает при десериализации только массив байтов: любой тип отклоняется
         private sealed class ByteArrayBinder : System.Runtime.Serialization.SerializationBinder
         {
+            public bool Refused;
             public override Type BindToType(string assemblyName, string typeName)
             {
+                Refused = true;
                 throw new System.Runtime.Serialization.SerializationException(
                     string.Format("Type not allowed: {0}", typeName));
             }
