@@ -301,17 +301,25 @@ public class SolveToOfficeServerTests : OfficeDesks
         }, d => d.BeginInvoke((Action)(() =>
         {
             TextBox txtName = OfficeUi.Find<TextBox>(d, "txtBxClientName");
+            ComboBox country = OfficeUi.Find<ComboBox>(d, "ddCountry");
             if (txtName.Text == "")
             {
-                OfficeUi.Click(d, "btnOK");
-                txtName.Text = name;
+                country.SelectedValue = "840";
+                OfficeUi.Find<TextBox>(d, "txtNerezCode").Text = "US-77";
+                OfficeUi.Find<TextBox>(d, "tbINN").Text = "1234567890";
             }
             else
-                OfficeUi.Find<TextBox>(d, "txtPhone").Text = "+380441234567";
+            {
+                // another country, refused once for the blanked name: the second OK still saves it
+                country.SelectedValue = "276";
+                txtName.Text = "";
+            }
+            OfficeUi.Click(d, "btnOK");
+            txtName.Text = name;
             OfficeUi.Click(d, "btnOK");
         })));
-        Assert.Equal(new[] { "Введите наименование клиента" }, msgs);
-        Assert.Equal("+380441234567", cDataLayer.tblBrokerClients.Single(r => r.ClientName == name).Phone);
+        Assert.Equal(new[] { "Введите наименование клиента", "Введите наименование клиента" }, msgs);
+        Assert.Equal("276 US-77", cDataLayer.tblBrokerClients.Where(r => r.ClientName == name).Select(r => r.CountryCode + " " + r.NerezCode).Single());
     }
 
     [Fact]
@@ -394,8 +402,9 @@ public class SolveToOfficeServerTests : OfficeDesks
 
         Login(1);
         As("B001");
-        dsMailInfo.tblMailsRow back = Exchange(out msgs, null, "tsbSetCompleteContract").Single();
+        dsMailInfo.tblMailsRow back = Exchange(out msgs, null).Single();
         Assert.Equal(new object[] { "B002", true, true }, new object[] { back.SenderName, back.IsAskSend, back.IsBidSend });
+        Exchange(out msgs, null, "tsbSetCompleteContract", "tsbSetCompleteContract"); // the second press finds no mail left
         Assert.Equal(new[] { "Установить статус Заключен?", "Статус Заключен установлен!" }, msgs);
         Assert.Empty(Directory.GetDirectories(Path.Combine(Root, "B001", "In")));
         DataTable mail = null;

@@ -47,6 +47,9 @@ namespace SolveTo
         {
             if (!bIsControllerInit) throw new Exception(strInitNeeded);
 
+            // a channel faulted by a failed call is not used again: its factory is made anew below
+            if (cnlFactory != null && ((ICommunicationObject)svcProxy).State == CommunicationState.Faulted) cnlFactory.Abort();
+
             if (cnlFactory == null)
             {
                 if (CreateService()) return svcProxy;
@@ -167,6 +170,8 @@ namespace SolveTo
             IPAddress ipa;
             if (!IPAddress.TryParse(strIP, out ipa))
             {
+                // a host name is taken as it is
+                if (Uri.CheckHostName(strIP) == UriHostNameType.Dns) return string.Format("http://{0}:{1}/SydaRix/", strIP, nPort);
                 ipa = IPAddress.Parse("203.0.113.10");
             }
 
@@ -502,7 +507,7 @@ namespace SolveTo
 
                         byte[] bCF = PackMessage(cF, out strError);
                         if (bCF == null || bCF.Length < 1) return -1;
-                        byte[] bBSend = PackMessage(bData, out strOnlyExtension);
+                        byte[] bBSend = PackMessage(bData, out strError);
                         if (bBSend == null || bBSend.Length < 1) return -1;
 
                         lngFileID = GetService().StartSendFile(structLoginData.ID_Arm_OTC, bCF, bBSend, ref strError);
@@ -618,7 +623,7 @@ namespace SolveTo
                     }
 
                     nResult = GetService().ReceiveFile(nFileID, startOffs, ReadedBytes, ref bBuff, ref strError);
-                    if (nResult != 0 || bBuff == null) return false;
+                    if (nResult != 0 || bBuff == null) { fs.Close(); File.Delete(fileName); return false; }
 
                     fs.Write(bBuff, 0, bBuff.Length);
                     pb.PerfomStep();

@@ -394,8 +394,8 @@ namespace SolveTo
 
         private void btnSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SolveTo.Support.FrmMarketSettings frm = new SolveTo.Support.FrmMarketSettings();
-            frm.ShowDialog();
+            using (SolveTo.Support.FrmMarketSettings frm = new SolveTo.Support.FrmMarketSettings())
+                frm.ShowDialog();
         }
 
 
@@ -512,14 +512,14 @@ namespace SolveTo
 
         private void tbShowPaperAccountsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SolveTo.Accounts.frmPaperAccounts frmAcc = new SolveTo.Accounts.frmPaperAccounts();
-            frmAcc.ShowDialog();
+            using (SolveTo.Accounts.frmPaperAccounts frmAcc = new SolveTo.Accounts.frmPaperAccounts())
+                frmAcc.ShowDialog();
         }
 
         private void tsbShowMoneyAccountsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SolveTo.Accounts.frmMoneyAccounts frmMoney = new SolveTo.Accounts.frmMoneyAccounts();
-            frmMoney.ShowDialog();
+            using (SolveTo.Accounts.frmMoneyAccounts frmMoney = new SolveTo.Accounts.frmMoneyAccounts())
+                frmMoney.ShowDialog();
         }
 
         private void tsbAppReestr_Click(object sender, EventArgs e)

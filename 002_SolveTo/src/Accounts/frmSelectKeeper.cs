@@ -87,6 +87,7 @@ namespace SolveTo.Accounts
                 if (strFilter == string.Empty)
                 {
                     bs.Filter = string.Empty;
+                    return;
                 }
                 strFilter = EscapeLikeValue(strFilter);
                 if (nDepoID == 2)

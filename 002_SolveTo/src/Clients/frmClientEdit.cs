@@ -71,6 +71,9 @@ namespace SolveTo.Clients
             chkBxIsLawerClient_CheckedChanged(null, null);
         }
 
+        // set by any press of OK that wrote to Row, a refused one too
+        bool isChanged;
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (!this.Validate())
@@ -81,7 +84,6 @@ namespace SolveTo.Clients
                 return;
             }
 
-            bool isChanged = false;
 
             object ddValue = ddCountry.SelectedValue;
             int countryCode = -1;
@@ -97,7 +99,7 @@ namespace SolveTo.Clients
 
             // The row is edited in place, field by field, while checks are still pending, so a
             // later check that keeps the dialog open leaves the new country (and any non-resident
-            // code change) already written to Row.
+            // code change) already written to Row; isChanged keeps that for the next press.
             if (Row.IsCountryCodeNull() || Row.CountryCode != ddValue.ToString())
             {
                 Row.CountryCode = ddValue.ToString();

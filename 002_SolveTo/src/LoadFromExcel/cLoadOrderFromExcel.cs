@@ -92,8 +92,9 @@ namespace SolveTo.LoadFromExcel
 
                 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Сообщение системы", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {

@@ -136,13 +136,16 @@ namespace SolveTo.Mail
 
             foreach (string guid in lstContractUpdated)
             {
-                foreach (var row in tbl)
+                foreach (var row in tbl.ToList())
                 {
                     if (row.GUID.ToUpper() == guid.ToUpper())
                     {
                         try
                         {
                             cooperator.DeleteMess(row.Message);
+                            // the replaced mail leaves the list with its message
+                            row.Delete();
+                            row.Table.AcceptChanges();
                         }
                         catch { }
                     }
@@ -321,6 +324,9 @@ namespace SolveTo.Mail
                     ModuleMailCooperate.Cooperator cooperator = new ModuleMailCooperate.Cooperator();
                     cooperator.Initialize(Properties.Settings.Default.MailINFolderPath, Properties.Settings.Default.MailOUTFolderPath);
                     cooperator.DeleteMess(row.Message);
+                    // the concluded mail leaves the list, so it can't be added again
+                    row.Delete();
+                    row.Table.AcceptChanges();
 
                     MessageBox.Show("Статус Заключен установлен!", "Сообщение системы", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

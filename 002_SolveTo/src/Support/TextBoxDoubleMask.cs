@@ -20,7 +20,7 @@ namespace SolveTo.Support
 
 
          [  RefreshPropertiesAttribute(RefreshProperties.All),
-        DefaultValue(true),
+        DefaultValue(false),
         Editor("System.Windows.Forms.Design.DataMemberFieldEditor, System.Design",
                 "System.Drawing.Design.UITypeEditor, System.Drawing")]
             public bool UsePropertyLenAfter

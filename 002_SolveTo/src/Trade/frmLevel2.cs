@@ -428,9 +428,10 @@ namespace SolveTo.Trade
             DataRowView drc = GetCurrentDataRow();
             if (drc == null)
                 return;
-            // The message goes to the broker whose ID is stored on the selected row.
+            // The message goes to the broker whose ID is stored on the selected row; the separator
+            // row holds none.
             drLevel2 = drc.Row as dsTrade.tblLevel2Row;
-            if (drLevel2 == null)
+            if (drLevel2 == null || drLevel2.IsNull("ID_BrokerOTC"))
                 return;
 
             frmMain.ShowMessengerDel callSMsub = new frmMain.ShowMessengerDel(Program._frmMain.ShowMessenger);

@@ -164,8 +164,8 @@ namespace SolveTo.Trade
             {
                 cBrokerOrder order = new cBrokerOrder();
                 order.ListingID = (Int32)drvListing["ID_Listing"];
-                Trade.frmTicket ticket = new frmTicket(order);
-                ticket.ShowDialog(Program._frmMain);
+                using (Trade.frmTicket ticket = new frmTicket(order))
+                    ticket.ShowDialog(Program._frmMain);
             }
         }
 
@@ -176,8 +176,8 @@ namespace SolveTo.Trade
 
         private void tsbAddListing_Click(object sender, EventArgs e)
         {
-            frmAddBrokerListing frm = new frmAddBrokerListing();
-            frm.ShowDialog();
+            using (frmAddBrokerListing frm = new frmAddBrokerListing())
+                frm.ShowDialog();
         }
     }
 }

@@ -52,7 +52,7 @@ namespace SolveTo.Trade
             // 6 is the market shown by the off-exchange legend swatch lbl6. Only those tickets get
             // the contract button; every other market gets the send-to-exchange button, so exactly
             // one of the two is visible for any selected row.
-            if (row.MarketPlaceID == 6)
+            if (!row.IsMarketPlaceIDNull() && row.MarketPlaceID == 6)
             {
                 tsbCreateContract.Visible = true;
                 tsbSendToMILEZO.Visible = false;
@@ -203,9 +203,11 @@ namespace SolveTo.Trade
                                 memStream.Close();
                                 writer.Close();
 
-                                BrowseMeForm frmDoc = new BrowseMeForm(htmlStream);
-                                frmDoc.Text = "Друкована форма документу"; // "Друкована форма документу" -- "Печатная форма документа" 
-                                frmDoc.ShowDialog(this);
+                                using (BrowseMeForm frmDoc = new BrowseMeForm(htmlStream))
+                                {
+                                    frmDoc.Text = "Друкована форма документу"; // "Друкована форма документу" -- "Печатная форма документа" 
+                                    frmDoc.ShowDialog(this);
+                                }
                                 htmlStream.Close();
                             }
                         }
@@ -251,7 +253,7 @@ namespace SolveTo.Trade
                 return;
 
             // This only warns. The user can still confirm and send an off-exchange ticket.
-            if (row.MarketPlaceID == 6)
+            if (!row.IsMarketPlaceIDNull() && row.MarketPlaceID == 6)
             {
                 MessageBox.Show("Тикет сформирован для внебиржевого рынка!", "Сообщение системы", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -327,8 +329,8 @@ namespace SolveTo.Trade
             {
                 MessageBox.Show("Тикет сформирован для биржевого рынка!", "Сообщение системы", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            var frm = new frmCreateContractApp(row);
-            frm.ShowDialog();
+            using (var frm = new frmCreateContractApp(row))
+                frm.ShowDialog();
         }
 	}
 }

@@ -207,6 +207,7 @@ namespace SolveTo.Trade
         private void frmTrade_FormClosing(object sender, FormClosingEventArgs e)
         {
             DataServiceLayer.Instance.SecureDataController.NewDataResived -= new EventHandler(SecureDataController_NewDataResived);
+            SolveTo.DataLayer.cDataLayer.tblListingUpdated -= new ThreadStart(cDataLayer_tblListingUpdated);
 
             //Закрываем данные
             int OpenForms = 0;
