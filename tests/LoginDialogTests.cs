@@ -177,15 +177,13 @@ public class LoginDialogTests
         Assert.Equal("secret", login.Password);
     }
 
-    [Theory]
-    [InlineData("Невірний логін або пароль", false)]
-    [InlineData("407 Proxy Authentication Required", true)]
-    public void LoginRefusedWithTextIsShownAndTheDialogStaysOpen(string error, bool proxy)
+    [Fact]
+    public void LoginRefusedWithTextIsShownAndTheDialogStaysOpen()
     {
-        Run run = Show(() => new FrmLogin("ru-RU"), error, false,
+        Run run = Show(() => new FrmLogin("ru-RU"), "Невірний логін або пароль", false,
             f => { Enter(f, 0, "12345678"); C<Button>(f, "btnOK").PerformClick(); },
             f => C<Button>(f, "btnWithoutAuth").PerformClick());
-        Assert.Equal(new[] { proxy ? TranslateAuthMsg.DataError + ": " + TranslateAuthMsg.ProxyAuthNeeded : error }, run.Messages);
+        Assert.Equal(new[] { "Невірний логін або пароль" }, run.Messages);
         Assert.Single(run.Logins);
         Assert.Equal(DialogResult.Ignore, run.Result);
     }

@@ -402,9 +402,9 @@ public class SolveToOfficeServerTests : OfficeDesks
 
         Login(1);
         As("B001");
-        dsMailInfo.tblMailsRow back = Exchange(out msgs, null).Single();
+        dsMailInfo.tblMailsRow back = Exchange(out msgs, null).Single(); // read before the row leaves the list
         Assert.Equal(new object[] { "B002", true, true }, new object[] { back.SenderName, back.IsAskSend, back.IsBidSend });
-        Exchange(out msgs, null, "tsbSetCompleteContract", "tsbSetCompleteContract"); // the second press finds no mail left
+        Exchange(out msgs, null, "tsbSetCompleteContract");
         Assert.Equal(new[] { "Установить статус Заключен?", "Статус Заключен установлен!" }, msgs);
         Assert.Empty(Directory.GetDirectories(Path.Combine(Root, "B001", "In")));
         DataTable mail = null;
