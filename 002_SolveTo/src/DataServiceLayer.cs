@@ -47,8 +47,12 @@ namespace SolveTo
         {
             if (!bIsControllerInit) throw new Exception(strInitNeeded);
 
-            // a channel faulted by a failed call is not used again: its factory is made anew below
-            if (cnlFactory != null && ((ICommunicationObject)svcProxy).State == CommunicationState.Faulted) cnlFactory.Abort();
+            // a channel faulted by a failed call is not used again: its factory is dropped and made anew below
+            if (cnlFactory != null && ((ICommunicationObject)svcProxy).State == CommunicationState.Faulted)
+            {
+                cnlFactory.Abort();
+                cnlFactory = null;
+            }
 
             if (cnlFactory == null)
             {

@@ -84,7 +84,6 @@ namespace SolveTo.Clients
                 return;
             }
 
-
             object ddValue = ddCountry.SelectedValue;
             int countryCode = -1;
             // A missing selection, or a value that is not an integer, blocks saving. countryCode
