@@ -293,11 +293,11 @@ namespace SolveTo.DataLayer
                 if (buffer != null)
                 {
 
-                    string strMessageType;
+                    string strErr;
 
                     // The "as" cast turns a payload of an unexpected table type into null, so
                     // nothing is merged.
-                    System.Data.DataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    System.Data.DataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.vwBrokerClientsDataTable;
                     if (tbl != null)
                     {
@@ -326,9 +326,9 @@ namespace SolveTo.DataLayer
 
                 if (buffer != null)
                 {
-                    string strMessageType;
+                    string strErr;
 
-                    System.Data.DataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    System.Data.DataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblPaperAccountsDataTable;
                     if (tbl != null)
                     {
@@ -358,9 +358,9 @@ namespace SolveTo.DataLayer
                 if (buffer != null)
                 {
 
-                    string strMessageType;
+                    string strErr;
 
-                    System.Data.DataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    System.Data.DataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblMoneyAccountsDataTable;
 
                     if (tbl != null)
@@ -471,9 +471,9 @@ namespace SolveTo.DataLayer
 
                 if (buffer != null)
                 {
-                    string strMessageType;
+                    string strErr;
 
-                    OTCData.dsIOTC.tblAcceptedTicketsDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    OTCData.dsIOTC.tblAcceptedTicketsDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblAcceptedTicketsDataTable;
 
                     if (tbl != null)
@@ -508,9 +508,9 @@ namespace SolveTo.DataLayer
 
                 if (buffer != null)
                 {
-                    string strMessageType;
+                    string strErr;
 
-                    OTCData.dsIOTC.tblApplicationsReestrDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    OTCData.dsIOTC.tblApplicationsReestrDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblApplicationsReestrDataTable;
 
                     if (tbl != null)
@@ -545,9 +545,9 @@ namespace SolveTo.DataLayer
 
                 if (buffer != null)
                 {
-                    string strMessageType;
+                    string strErr;
 
-                    OTCData.dsIOTC.tblJournalContractsDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    OTCData.dsIOTC.tblJournalContractsDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblJournalContractsDataTable;
 
                     if (tbl != null)
@@ -582,9 +582,9 @@ namespace SolveTo.DataLayer
                 if (buffer != null)
                 {
 
-                    string strMessageType;
+                    string strErr;
 
-                    OTCData.dsIOTC.tblJournalContractMailDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    OTCData.dsIOTC.tblJournalContractMailDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblJournalContractMailDataTable;
 
                     if (tbl != null)
@@ -619,9 +619,9 @@ namespace SolveTo.DataLayer
                 if (buffer != null)
                 {
 
-                    string strMessageType;
+                    string strErr;
 
-                    OTCData.dsIOTC.tblListingBrokersAddDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    OTCData.dsIOTC.tblListingBrokersAddDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblListingBrokersAddDataTable;
 
                     if (tbl != null)
@@ -653,9 +653,9 @@ namespace SolveTo.DataLayer
 
                 if (buffer != null)
                 {
-                    string strMessageType;
+                    string strErr;
 
-                    OTCData.dsIOTC.tblTicketVisibleBrokersDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                    OTCData.dsIOTC.tblTicketVisibleBrokersDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                         as SydaRix.OTCData.dsIOTC.tblTicketVisibleBrokersDataTable;
 
                     if (tbl != null)
@@ -733,9 +733,9 @@ namespace SolveTo.DataLayer
                     return new OTCData.dsIOTC.BrokerMessagesDataTable();
 
 
-                string strMessageType;
+                string strErr;
 
-                OTCData.dsIOTC.BrokerMessagesDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strMessageType)
+                OTCData.dsIOTC.BrokerMessagesDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                     as SydaRix.OTCData.dsIOTC.BrokerMessagesDataTable;
 
 
