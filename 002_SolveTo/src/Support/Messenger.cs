@@ -150,14 +150,14 @@ namespace SolveTo.Support
                 }
             }
 
-            List<string> lstBrokers1 = new List<string>();
+            List<string> lstSenders = new List<string>();
             foreach (dsIOTC.BrokerMessagesRow row in tblMessage)
-                if (!lstBrokers1.Contains(row.strFromBrokerID.ToUpper()))
+                if (!lstSenders.Contains(row.strFromBrokerID.ToUpper()))
                     if (row.strFromBrokerID.ToUpper() != DataServiceLayer.Instance.structLoginData.ID_Broker_OTC.ToUpper())
-                        lstBrokers1.Add(row.strFromBrokerID.ToUpper());
+                        lstSenders.Add(row.strFromBrokerID.ToUpper());
 
-            foreach (string strBrokerName in lstBrokers1)
-                if (!lstBrokers.Contains(strBrokerName))
+            foreach (string strBrokerID in lstSenders)
+                if (!lstBrokers.Contains(strBrokerID))
                 {
                     bMdi = false;
                     break;
