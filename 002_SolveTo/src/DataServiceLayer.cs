@@ -427,13 +427,13 @@ namespace SolveTo
             }
         }
 
-        public bool BrokerClientOper(SydaRix.Classes.cBrokerClient acc, out string strError)
+        public bool BrokerClientOper(SydaRix.Classes.cBrokerClient cClient, out string strError)
         {
             strError = string.Empty;
 
             try
             {
-                byte[] bData = PackMessage(acc, out strError);
+                byte[] bData = PackMessage(cClient, out strError);
                 if (bData == null || bData.Length < 1) return false;
 
                 return GetService().ClientOper(structLoginData.ID_Arm_OTC, bData, ref strError);
@@ -619,7 +619,7 @@ namespace SolveTo
                     long ReadedBytes = 0;
                     if (i == NumOfPackets - 1)
                     {
-                        ReadedBytes = (long)cF.FileLength - i * nPacketSize;
+                        ReadedBytes = cF.FileLength - i * nPacketSize;
                     }
                     else
                     {

@@ -33,7 +33,7 @@ namespace SolveTo.Accounts
             // one.
             if (nDepoID == 2)
             {// Хранитель НДУ
-                ((DataTable)tblNDU).Merge(SolveTo.DataLayer.cDataLayer.dsOTC.vwKeepersNDU);
+                tblNDU.Merge(SolveTo.DataLayer.cDataLayer.dsOTC.vwKeepersNDU);
                 bs.DataSource = tblNDU;
                 // These names must match the column names used in the filter strings for the same
                 // register.
@@ -43,7 +43,7 @@ namespace SolveTo.Accounts
             }
             else 
             {// Хранитель НБУ
-                ((DataTable)tblNBU).Merge(SolveTo.DataLayer.cDataLayer.dsOTC.vwKeepersNBU);
+                tblNBU.Merge(SolveTo.DataLayer.cDataLayer.dsOTC.vwKeepersNBU);
                 bs.DataSource = tblNBU;
                 colMDO.DataPropertyName = "MDO";
                 colEDRPOU.DataPropertyName = "EDRPOU";
