@@ -7,7 +7,6 @@ using BITUserAuthentication;
 using DsLib;
 using ElveRel;
 using ElveRel.TokenCommon;
-using SydaRix;
 
 namespace SolveTo
 {
