@@ -108,10 +108,10 @@ namespace CyvaVo
             {
                 if (classBrokers.Find(BrokerID) == null)
                 {
-                    classBrokers obj = new classBrokers();
-                    obj.BrokerID = BrokerID;
-                    obj.BrokerName = msg.strFromName;
-                    classBrokers.lstBrokers.Add(obj);
+                    classBrokers broker = new classBrokers();
+                    broker.BrokerID = BrokerID;
+                    broker.BrokerName = msg.strFromName;
+                    classBrokers.lstBrokers.Add(broker);
                     FillBrokers();
                 }
                 MarkNew(BrokerID, true);

@@ -60,7 +60,7 @@ namespace CyvaVo
         internal static bool addMessage(MILEZOMessage msg)
         {
             //проверяем корректность сообщения
-            string BrokerID = (msg == null) ? null : (((msg.strFromBrokerID == (FrmMessenger.strBrokerID))) ? (msg.strToBrokerID) : (msg.strFromBrokerID));
+            string BrokerID = (msg == null) ? null : ((msg.strFromBrokerID == FrmMessenger.strBrokerID) ? msg.strToBrokerID : msg.strFromBrokerID);
             // A null message, or one whose partner ID is null or empty, is rejected and nothing is
             // buffered.
             if ((msg == null) || (BrokerID == null) || (BrokerID == string.Empty))
@@ -76,9 +76,9 @@ namespace CyvaVo
             }
             else
             {
-                List<MILEZOMessage> value = new List<MILEZOMessage>();
-                value.Add(msg);
-                messageBuffer.Add(BrokerID, value);
+                List<MILEZOMessage> lst = new List<MILEZOMessage>();
+                lst.Add(msg);
+                messageBuffer.Add(BrokerID, lst);
             }
             return true;
         }
