@@ -110,7 +110,7 @@ namespace ModuleMailCooperate
             return res;
         }
 
-        public List<object> GetMessagesByIdentity(System.Collections.Generic.List<string> ids)
+        public List<object> GetMessagesByIdentity(List<string> ids)
         {
             List<object> res = new List<object>();
             string[] subFolders = Directory.GetDirectories(IN_folder);
@@ -176,15 +176,13 @@ namespace ModuleMailCooperate
                 return new X509Certificate2(data);
 
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
-            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter br =
+            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
                 new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             // The binder limits what Deserialize can build.
-            br.Binder = new CertificateBinder();
+            bf.Binder = new CertificateBinder();
             ms.Write(data, 0, data.Length);
             ms.Seek(0, System.IO.SeekOrigin.Begin);
-            Object obj = br.Deserialize(ms);
-            X509Certificate2 x509 = obj as X509Certificate2;
-            return x509;
+            return bf.Deserialize(ms) as X509Certificate2;
         }
 
         // допускает при десериализации только типы сертификатов
@@ -423,7 +421,7 @@ namespace ModuleMailCooperate
 
             // The row joins the table only now, so its fields must already be set.
             ds.MessageOUT.AddMessageOUTRow(row);
-            string messPath = row.MesGuid.ToString();
+            string messPath = row.MesGuid;
 
             // Создаем подкаталог для сообщения
             string sendPath = string.Format("{0}\\{1}", OUT_folder, messPath);
@@ -541,11 +539,11 @@ namespace ModuleMailCooperate
             row.GetNewMessage = isGetNewMessage;
             sender_ods.ResendMessageOUT.AddResendMessageOUTRow(row);
 
-            foreach (AddressInfo _to1 in _to)
+            foreach (AddressInfo adr in _to)
             {
                 DSMessage.RecieversOUTRow rcvRow = sender_ods.RecieversOUT.NewRecieversOUTRow();
-                rcvRow.RecieverName = _to1.Name;
-                rcvRow.RecieverCertificate = _to1.Certificate;
+                rcvRow.RecieverName = adr.Name;
+                rcvRow.RecieverCertificate = adr.Certificate;
                 rcvRow.MesGuid = mailGuid;
                 sender_ods.RecieversOUT.AddRecieversOUTRow(rcvRow);
             }
