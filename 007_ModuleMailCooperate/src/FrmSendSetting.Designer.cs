@@ -38,7 +38,7 @@ namespace ModuleMailCooperate
             this.LblAddFile = new System.Windows.Forms.Label();
             this.ScAddFile = new System.Windows.Forms.SplitContainer();
             this.BtnOk = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.BtnRefresh = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.DgvSendSetting)).BeginInit();
             this.ScSendSetting1.Panel1.SuspendLayout();
             this.ScSendSetting1.Panel2.SuspendLayout();
@@ -218,7 +218,7 @@ namespace ModuleMailCooperate
             // 
             // ScSendSetting2.Panel2
             // 
-            this.ScSendSetting2.Panel2.Controls.Add(this.button1);
+            this.ScSendSetting2.Panel2.Controls.Add(this.BtnRefresh);
             this.ScSendSetting2.Panel2.Controls.Add(this.TxtOutFolder);
             this.ScSendSetting2.Panel2.Controls.Add(this.LblOutFolder);
             this.ScSendSetting2.Panel2.Controls.Add(this.TxtInFolder);
@@ -314,15 +314,15 @@ namespace ModuleMailCooperate
             this.BtnOk.UseVisualStyleBackColor = true;
             this.BtnOk.MouseClick += new System.Windows.Forms.MouseEventHandler(this.BtnOk_MouseClick);
             // 
-            // button1
+            // BtnRefresh
             // 
-            this.button1.Location = new System.Drawing.Point(591, 114);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(50, 23);
-            this.button1.TabIndex = 73;
-            this.button1.Text = "Обнов";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BtnRefresh.Location = new System.Drawing.Point(591, 114);
+            this.BtnRefresh.Name = "BtnRefresh";
+            this.BtnRefresh.Size = new System.Drawing.Size(50, 23);
+            this.BtnRefresh.TabIndex = 73;
+            this.BtnRefresh.Text = "Обнов";
+            this.BtnRefresh.UseVisualStyleBackColor = true;
+            this.BtnRefresh.Click += new System.EventHandler(this.BtnRefresh_Click);
             // 
             // FrmSendSetting
             // 
@@ -374,6 +374,6 @@ namespace ModuleMailCooperate
         private System.Windows.Forms.Label LblOutFolder;
         private System.Windows.Forms.TextBox TxtInFolder;
         private System.Windows.Forms.Label LblInFolder;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button BtnRefresh;
     }
 }

@@ -125,7 +125,7 @@ namespace ModuleMailCooperate
         /// </summary>
         private void FrmSendSetting_Shown(object sender, EventArgs e)
         {
-            button1_Click(null, null);
+            BtnRefresh_Click(null, null);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace ModuleMailCooperate
         /// book is taken to mean the BIT eTradeMail program is not running, and the grid keeps its
         /// old data.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void BtnRefresh_Click(object sender, EventArgs e)
         {
             try
             {
