@@ -427,13 +427,13 @@ namespace SolveTo
             }
         }
 
-        public bool BrokerClientOper(SydaRix.Classes.cBrokerClient cClient, out string strError)
+        public bool BrokerClientOper(SydaRix.Classes.cBrokerClient client, out string strError)
         {
             strError = string.Empty;
 
             try
             {
-                byte[] bData = PackMessage(cClient, out strError);
+                byte[] bData = PackMessage(client, out strError);
                 if (bData == null || bData.Length < 1) return false;
 
                 return GetService().ClientOper(structLoginData.ID_Arm_OTC, bData, ref strError);
