@@ -176,8 +176,8 @@ namespace SolveTo.Trade
             double dblQTY = 0;
             DateTime dtPayment2 = DateTime.Now.Date; 
             DateTime dtPayment1 = DateTime.Now.Date;
-            double ins = 0;
-            double ins1 = 0;
+            double dblPeriodDays = 0;
+            double dblAccruedDays = 0;
             SydaRix.OTCData.dsIOTC.tblListingRow rowListing = SolveTo.DataLayer.cDataLayer.GetRowtblListing(this.ListingID);
             
             if (rowListing == null || rowListing.IsIsFixedRateNull() || !rowListing.IsFixedRate)
@@ -247,20 +247,20 @@ namespace SolveTo.Trade
                     }
                 }
             }
-            TimeSpan tsb = dtPayment2 - dtPayment1;
-            ins = tsb.Days;
+            TimeSpan tsPeriod = dtPayment2 - dtPayment1;
+            dblPeriodDays = tsPeriod.Days;
             if (dtPay == dtPayment2)
-                ins1 = 0;
+                dblAccruedDays = 0;
             else
-                ins1 = (dtPay - dtPayment1).Days;
+                dblAccruedDays = (dtPay - dtPayment1).Days;
 
             // On a coupon date itself, or on the period start, nothing has accrued.
             if (dtPayment2 == dtPay || dtPayment1 == dtPay)
                 dblResult = 0;
-            else if (ins1 == 0 || ins == 0 || dblQTY == 0)
+            else if (dblAccruedDays == 0 || dblPeriodDays == 0 || dblQTY == 0)
                 dblResult = 0;
             else
-                dblResult = (ins1) / (ins) * dblQTY;
+                dblResult = (dblAccruedDays) / (dblPeriodDays) * dblQTY;
 
             return Math.Round(dblResult, 2, MidpointRounding.AwayFromZero);
         }
@@ -286,14 +286,14 @@ namespace SolveTo.Trade
             int _year = this.TermDelivery.Year;
             // The day basis comes from the year of delivery only, even when the period crosses
             // into a year of a different length.
-            int _iCount = (DateTime.IsLeapYear(_year)) ? 366 : 365;
+            int _iYearDays = (DateTime.IsLeapYear(_year)) ? 366 : 365;
             // For UAH the accrued-income difference between the legs is added back, so the coupon
             // change is not counted as repo income. Example: Price2 101, Price 100, NKD 2, NKD2
             // 1.5, quantity 10 gives (101 - 99.5) * 10 = 15.00.
             this.RepoRateSumm = Math.Round(Convert.ToDecimal((this.Price2 - (this.Price - (this.CurrencyCode.ToUpper() == "UAH" ? this.NKD - this.NKD2 : 0))) * this.Quantity), 2, MidpointRounding.AwayFromZero);
             // Annualised percent of Summ. Example: 15.00 over 30 days on a sum of 1000 in a
             // 365-day year gives 15 / 30 * 365 * 100 / 1000 = 18.25.
-            this.RepoRate = Math.Round(Convert.ToDouble((this.RepoRateSumm / this.RepoPeriod) * _iCount * 100 / this.Summ), Properties.Settings.Default.DecimalFractionalPart, MidpointRounding.AwayFromZero);
+            this.RepoRate = Math.Round(Convert.ToDouble((this.RepoRateSumm / this.RepoPeriod) * _iYearDays * 100 / this.Summ), Properties.Settings.Default.DecimalFractionalPart, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
