@@ -81,13 +81,13 @@ namespace SolveTo.Trade
             // result leaves the grid empty instead of showing stale rows.
             tbl.Clear();
 
-            global::SydaRix.OTCData.dsIOTC.tblApplicationsReestrDataTable tt;
+            global::SydaRix.OTCData.dsIOTC.tblApplicationsReestrDataTable tblReestr;
 
             // Both pickers are cut to whole dates, so any time of day chosen in them is ignored.
-            tt = cDataLayer.GetApplicationsReestr(dtpFrom.Value.Date, dtpTo.Value.Date);
-            if (tt != null)
+            tblReestr = cDataLayer.GetApplicationsReestr(dtpFrom.Value.Date, dtpTo.Value.Date);
+            if (tblReestr != null)
             {
-                tbl.Merge(tt);
+                tbl.Merge(tblReestr);
             }
         }
 
@@ -120,15 +120,15 @@ namespace SolveTo.Trade
             DataRowView drv = bs[e.RowIndex] as DataRowView;
             if (drv == null) return;
 
-            global::SydaRix.OTCData.dsIOTC.tblApplicationsReestrRow rwHola = drv.Row as global::SydaRix.OTCData.dsIOTC.tblApplicationsReestrRow;
-            if (rwHola == null) return;
+            global::SydaRix.OTCData.dsIOTC.tblApplicationsReestrRow row = drv.Row as global::SydaRix.OTCData.dsIOTC.tblApplicationsReestrRow;
+            if (row == null) return;
 
             if (dtgContracts.Columns[e.ColumnIndex].DataPropertyName == "IsBuyText")
             {
                 // With no direction value the cell keeps its default colour.
-                if (rwHola.IsIsBuyNull()) return;
+                if (row.IsIsBuyNull()) return;
 
-                if (rwHola.IsBuy)
+                if (row.IsBuy)
                 {
                     e.CellStyle.BackColor = Color.LightBlue;
                 }
@@ -139,15 +139,15 @@ namespace SolveTo.Trade
             }
             else
             {
-                if (!rwHola.IsIsCompleteNull())
+                if (!row.IsIsCompleteNull())
                 {
                     e.CellStyle.BackColor = lbl1.BackColor;
                 }
-                else if (!rwHola.IsIsRemovalNull())
+                else if (!row.IsIsRemovalNull())
                 {
                     e.CellStyle.BackColor = lbl2.BackColor;
                 }
-                else if (!rwHola.IsIsRejectedNull())
+                else if (!row.IsIsRejectedNull())
                 {
                     e.CellStyle.BackColor = lbl3.BackColor;
                 }
