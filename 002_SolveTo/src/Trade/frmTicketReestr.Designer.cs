@@ -1010,7 +1010,7 @@ namespace SolveTo.Trade
             this.Controls.Add(this.toolStrip1);
             this.Name = "frmTicketReestr";
             this.Text = "Реестр тикетов";
-            this.Load += new System.EventHandler(this.frmContracts_Load);
+            this.Load += new System.EventHandler(this.frmTicketReestr_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dtgContracts)).EndInit();

@@ -134,7 +134,7 @@ namespace SolveTo.Trade
             dtgContracts.Name, dtgContracts);
         }
 
-        private void frmContracts_Load(object sender, EventArgs e)
+        private void frmTicketReestr_Load(object sender, EventArgs e)
         {
             Configuration.GetDgvConfiguration(this.Name + "." +
                 dtgContracts.Name, dtgContracts);
