@@ -434,9 +434,9 @@ namespace SolveTo.Trade
             if (drLevel2 == null || drLevel2.IsNull("ID_BrokerOTC"))
                 return;
 
-            frmMain.ShowMessengerDel callSMsub = new frmMain.ShowMessengerDel(Program._frmMain.ShowMessenger);
+            frmMain.ShowMessengerDel _ShowMessenger = new frmMain.ShowMessengerDel(Program._frmMain.ShowMessenger);
             // Invoke on the main form runs ShowMessenger on the main form's thread.
-            Program._frmMain.Invoke(callSMsub, drLevel2.ID_BrokerOTC);
+            Program._frmMain.Invoke(_ShowMessenger, drLevel2.ID_BrokerOTC);
         }
         #endregion
         #region Misc

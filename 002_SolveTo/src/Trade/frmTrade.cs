@@ -796,9 +796,9 @@ namespace SolveTo.Trade
                     return;
                 }
             }
-            LoadFromExcel.frmLoadOrderFromExcel frmImortTicket = new LoadFromExcel.frmLoadOrderFromExcel();
-            frmImortTicket.MdiParent = Program._frmMain;
-            frmImortTicket.Show();
+            LoadFromExcel.frmLoadOrderFromExcel frmImportTicket = new LoadFromExcel.frmLoadOrderFromExcel();
+            frmImportTicket.MdiParent = Program._frmMain;
+            frmImportTicket.Show();
         }
 
 
