@@ -216,10 +216,9 @@ namespace ElveRel
                     // decryption is not attempted.
                     if (recipientIndexForCert < 0) throw new Exception("Ви не належете до переліку отрумувачів повідомлення.");
                     
-                    byte[] decryptedData = cmsDecryptor.decrypt(recipientIndexForCert,
+                    return cmsDecryptor.decrypt(recipientIndexForCert,
                     privKey,
                     cryptoAlgFactory);
-                    return decryptedData;
                 }
               }
 
@@ -333,8 +332,7 @@ namespace ElveRel
                 // Content is fed once, after all signers are added, so every signer covers the
                 // same data.
                 cmsSigner.update(rawData);
-                byte[] result = cmsSigner.getEncoded(); 
-                return result;
+                return cmsSigner.getEncoded();
             }
             catch (DsException dEx)
             {
@@ -474,7 +472,7 @@ namespace ElveRel
                 //logging it
                 for (int i = 0; i < signersCount; i++)
                 {
-                    Certificate cert = (Certificate)cmsVerifyier.getSigner(i).getCertificate();
+                    Certificate cert = cmsVerifyier.getSigner(i).getCertificate();
                     if (certIncluded != null && cert.isEqualTo(certIncluded)) bIsCertPresented = true;
                     string strCertCN = string.Empty;
                     string strOU = string.Empty;
@@ -579,7 +577,6 @@ namespace ElveRel
         /// <param name="strSignResult">результат операции</param>
         public static byte[] AddSigner(DataSigner signer, byte[] rawCmsForAddSign, byte[] rawData, out string strSignResult)
         {
-            byte[] result = null;
             strSignResult = string.Empty;            
             TokenSession tkSession = null;
             if (rawCmsForAddSign == null || rawCmsForAddSign.Length <= 0 || signer == null)
@@ -618,9 +615,7 @@ namespace ElveRel
                     cmsSigner.ensureSigned(); 
                     tkSession.logout();
                 } 
-                result = (byte[])cmsSigner.getEncoded();
-
-                return result;
+                return cmsSigner.getEncoded();
             }
             catch (Pkcs11Exception pEx)
             {
