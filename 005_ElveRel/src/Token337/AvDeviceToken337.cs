@@ -52,15 +52,14 @@ namespace ElveRel.Token337
         /// <param name="nSlotID">id of physical device</param>
         public static CK_TOKEN_INFO GetTokenInfo(uint nSlotID)
         {
-            CK_TOKEN_INFO result;
-            result = new CK_TOKEN_INFO();
+            CK_TOKEN_INFO result = new CK_TOKEN_INFO();
             /*
              вызов функции C_GetTokenInfo(слот,результат), 
             где слот - номер слота, результат - заполняемая структура информации о токене,
              
             // возвращает 0 в случае успешного выполнения.            
              */
-            Byte resultFunction = C_GetTokenInfo(nSlotID, ref result);
+            C_GetTokenInfo(nSlotID, ref result);
             return result;
         }
         /// <summary>
@@ -79,13 +78,12 @@ namespace ElveRel.Token337
         /// <param name="nSlotID">id of physical device</param>
         public static CK_SLOT_INFO GetSlotInfo(uint nSlotID)
         {
-            CK_SLOT_INFO result;
-            result = new CK_SLOT_INFO();
+            CK_SLOT_INFO result = new CK_SLOT_INFO();
             /*
              вызов функции C_GetSlotInfo(слот,результат), 
              где слот - номер слота, результат - заполняемая структура информации о слоте
              */
-            Byte resultFunction = C_GetSlotInfo(nSlotID, ref result);
+            C_GetSlotInfo(nSlotID, ref result);
             return result;
         }
     }
