@@ -1,3 +1,5 @@
+using DsLib;
+
 namespace ElveRel.OCSP
 {
     /// <summary>
@@ -9,12 +11,12 @@ namespace ElveRel.OCSP
         {
             switch (nStatus)
             {
-                case 0: return "successful";
-                case 1: return "malformedRequest";
-                case 2: return "internalError";
-                case 3: return "tryLater";
-                case 5: return "sigRequired";
-                case 6: return "unauthorized";
+                case OcspResponseStatus.SUCCESSFUL: return "successful";
+                case OcspResponseStatus.MALFORMED_REQUEST: return "malformedRequest";
+                case OcspResponseStatus.INTERNAL_ERROR: return "internalError";
+                case OcspResponseStatus.TRY_LATER: return "tryLater";
+                case OcspResponseStatus.SIG_REQUIRED: return "sigRequired";
+                case OcspResponseStatus.UNAUTHORIZED: return "unauthorized";
                 default: return string.Format("unknown response status {0}", nStatus);
             }
         }
