@@ -8,42 +8,8 @@ namespace SydaRix
     public static class CLogger
     {
         public delegate void delWriteToLog(string Text);
-        private static delWriteToLog f;
 
-        public static event delWriteToLog OnWriteToLog
-        {
-            add
-            {
-                delWriteToLog prev;
-                delWriteToLog orig;
-
-                orig = f;
-
-                // Lock-free subscribe: combine with the snapshot, then swap it in only if f is
-                // still that snapshot. Otherwise another thread changed f, so retry with the new
-                // value.
-                do
-                {
-                    prev = orig;
-                    delWriteToLog next = (delWriteToLog)System.Delegate.Combine(prev, value);
-                    orig = System.Threading.Interlocked.CompareExchange<delWriteToLog>(ref f, next, prev);
-                } while (orig != prev);
-            }
-            remove
-            {
-                delWriteToLog prev;
-                delWriteToLog orig;
-                orig = f;
-
-                // The same retry loop as add, so a concurrent add or remove is never lost.
-                do
-                {
-                    prev = orig;
-                    delWriteToLog next = (delWriteToLog)System.Delegate.Remove(prev, value);
-                    orig = System.Threading.Interlocked.CompareExchange<delWriteToLog>(ref f, next, prev);
-                } while (orig != prev);
-            }
-        }
+        public static event delWriteToLog OnWriteToLog;
 
         public static readonly object objSyncRoot = new Object();
 
@@ -54,8 +20,8 @@ namespace SydaRix
             {
                 // Listeners run on the caller's thread before the file write. If a listener
                 // throws, the file write is skipped and only a trace line is written.
-                if (f != null)
-                    f(strLog);
+                if (OnWriteToLog != null)
+                    OnWriteToLog(strLog);
 
                 string strFN = strFileName;
 
