@@ -23,41 +23,41 @@ namespace SydaRix
             // throws.
             using (OTCData.dsOTCTableAdapters.QueriesTableAdapter q = new OTCData.dsOTCTableAdapters.QueriesTableAdapter())
             {
-                foreach (cTicket tiс in lstTickets)
+                foreach (cTicket tic in lstTickets)
                 {
                     try
                     {
                         // The arguments are positional and must follow the parameter order of
                         // spAddTicket exactly.
-                        q.spAddTicket(tiс.ID_BrokerOTC,
-                            tiс.ID_Arm_OTC,
-                            tiс.ListingID,
-                            tiс.Price,
-                            tiс.Quantity,
-                            tiс.TermDelivery,
-                            tiс.TermPayment,
-                            tiс.IsAddressToBroker,
-                            tiс.IsBuy,
-                            tiс.MarketPlaceID,
-                            tiс.PeriodFrom,
-                            tiс.PeriodTo,
-                            tiс.AddressBrokers,
-                            tiс.IsMILEZOOnly,
-                            tiс.ClientID,
-                            tiс.FileName,
-                            tiс.FileExtension,
-                            tiс.FileID,
-                            tiс.FileData,
-                            tiс.OrderTypeID,
-                            tiс.MainTicketID,
-                            tiс.IsCCP,
-                            tiс.NKD,
-                            tiс.NKD2,
-                            tiс.RepoRate,
-                            tiс.RepoPeriod,
-                            tiс.RepoRateSum,
-                            tiс.TermPart2,
-                            tiс.Price2);
+                        q.spAddTicket(tic.ID_BrokerOTC,
+                            tic.ID_Arm_OTC,
+                            tic.ListingID,
+                            tic.Price,
+                            tic.Quantity,
+                            tic.TermDelivery,
+                            tic.TermPayment,
+                            tic.IsAddressToBroker,
+                            tic.IsBuy,
+                            tic.MarketPlaceID,
+                            tic.PeriodFrom,
+                            tic.PeriodTo,
+                            tic.AddressBrokers,
+                            tic.IsMILEZOOnly,
+                            tic.ClientID,
+                            tic.FileName,
+                            tic.FileExtension,
+                            tic.FileID,
+                            tic.FileData,
+                            tic.OrderTypeID,
+                            tic.MainTicketID,
+                            tic.IsCCP,
+                            tic.NKD,
+                            tic.NKD2,
+                            tic.RepoRate,
+                            tic.RepoPeriod,
+                            tic.RepoRateSum,
+                            tic.TermPart2,
+                            tic.Price2);
                     }
                     catch (Exception e)
                     {
@@ -75,11 +75,11 @@ namespace SydaRix
         {
             using (OTCData.dsOTCTableAdapters.QueriesTableAdapter q = new OTCData.dsOTCTableAdapters.QueriesTableAdapter())
             {
-                foreach (cTicketID tiс in lstTickets)
+                foreach (cTicketID tic in lstTickets)
                 {
                     try
                     {
-                        q.spRemoveTicket(tiс.ID_BrokerOTC, tiс.TicketID, tiс.strMessage);
+                        q.spRemoveTicket(tic.ID_BrokerOTC, tic.TicketID, tic.strMessage);
                     }
                     catch (Exception ex)
                     {
