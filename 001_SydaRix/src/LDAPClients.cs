@@ -5,11 +5,9 @@ using System.DirectoryServices.Protocols;
 using System.DirectoryServices;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
-using System;
 using System.IO;
 using System.Net;
 using System.Runtime.InteropServices;
-using System.DirectoryServices;
 
 
 namespace SydaRix
@@ -207,8 +205,7 @@ namespace SydaRix
         /// <returns></returns>
         static public cClient GetClientByArmID(string strArmID, SortableList<cClient> Clients)
         {
-            cClient cl = Clients.Find(c => c.ID_Arm == strArmID);
-            return cl;
+            return Clients.Find(c => c.ID_Arm == strArmID);
         }
 
         /// <summary>
