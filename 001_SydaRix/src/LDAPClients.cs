@@ -135,7 +135,7 @@ namespace SydaRix
                             // Company and workstation code come from the DN text, not from entry
                             // attributes. A DN that repeats a key throws here, and the catch below
                             // skips that entry.
-                            Dictionary<string, string> dicValues = getInfo(se.DistinguishedName);
+                            Dictionary<string, string> dicValues = ParseDistinguishedName(se.DistinguishedName);
 
                             // An entry is taken only if it has both the name and certificate
                             // attributes and its DN holds both the company and UID keys. Anything
@@ -179,16 +179,16 @@ namespace SydaRix
         /// <summary>
         /// парсим строку DistinguishedName
         /// </summary>
-        /// <param name="values"></param>
+        /// <param name="strDN"></param>
         /// <returns></returns>
-        private static Dictionary<string, string> getInfo(string values)
+        private static Dictionary<string, string> ParseDistinguishedName(string strDN)
         {
             Dictionary<string, string> dic = new Dictionary<string, string>();
             // Each "key=value" pair becomes one dictionary item, with the leading comma optional.
             // For "uid=A1,o=Firm,c=ua" the result is {uid: A1, o: Firm, c: ua}. Keys keep their
             // original case.
             Regex rgxAtributes = new Regex(",?([^=]+)=([^,]+)", RegexOptions.IgnoreCase);
-            MatchCollection collAttributes = rgxAtributes.Matches(values);
+            MatchCollection collAttributes = rgxAtributes.Matches(strDN);
             for (int i = 0; i < collAttributes.Count; i++)
             {
                 dic.Add(collAttributes[i].Groups[1].Value, collAttributes[i].Groups[2].Value);
@@ -408,7 +408,7 @@ namespace SydaRix
         internal static void CheckOnCrl(List<cClient> lst)
         {
 
-            PropertyValueCollection collAppsProps = null;
+            PropertyValueCollection collCrlProps = null;
             _syncMutex.WaitOne();
             try
             {
@@ -430,8 +430,8 @@ namespace SydaRix
                         myLdapConnection.Path = result.Path;
                         // Stops at the first result whose revocation attribute collection is not
                         // null.
-                        collAppsProps = myLdapConnection.Properties[Const.LdapRevocationListAttribute];
-                        if (collAppsProps != null)
+                        collCrlProps = myLdapConnection.Properties[Const.LdapRevocationListAttribute];
+                        if (collCrlProps != null)
                         {
                             break;
                         }
@@ -447,11 +447,11 @@ namespace SydaRix
 
             // With no list found, or a value that is not a single byte array, the method returns
             // without marking any client.
-            if (collAppsProps == null)
+            if (collCrlProps == null)
             {
                 return;
             }
-            byte[] arrCRL = collAppsProps.Value as byte[];
+            byte[] arrCRL = collCrlProps.Value as byte[];
             if (arrCRL == null)
             {
                 return;
