@@ -54,8 +54,6 @@ namespace BITTemplateWork
 			// exception.
 			if (dr == null || !dr.Table.Columns.Contains(strColumnName))
 				return string.Empty;
-			if (dr[strColumnName] == DBNull.Value || dr[strColumnName] == null)
-				return string.Empty;
 			object obj = dr[strColumnName];
 			if (obj == null || obj == DBNull.Value)
 				return string.Empty;
