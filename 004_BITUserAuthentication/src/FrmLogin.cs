@@ -352,7 +352,7 @@ namespace BITUserAuthentication
 				{
 					case TokenCommon.TokenMediaType.USB:
 						{
-							nRes = this.InitCertListFromDeviceToken_377((uint)cd.UsbSlot, out strError);
+							nRes = this.InitCertListFromDeviceToken_337((uint)cd.UsbSlot, out strError);
 							b = (nRes >= 0);
 							if (!b)
 								MessageBox.Show(this, strError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -361,7 +361,7 @@ namespace BITUserAuthentication
 
 					case TokenCommon.TokenMediaType.FILE:
 						{
-							nRes = this.InitCertListFromFileToken_377((uint)cd.UsbSlot, out strError);
+							nRes = this.InitCertListFromFileToken_337((uint)cd.UsbSlot, out strError);
 							b = (nRes >= 0);
 							if (!b)
 								MessageBox.Show(this, strError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -480,7 +480,7 @@ namespace BITUserAuthentication
 			}
 		}
 
-		private int InitCertListFromDeviceToken_377(uint nSlot, out string strError)
+		private int InitCertListFromDeviceToken_337(uint nSlot, out string strError)
 		{
 			strError = string.Empty;
 
@@ -581,7 +581,7 @@ namespace BITUserAuthentication
 			}
 		}
 
-		private int InitCertListFromFileToken_377(uint nSlot, out string strError)
+		private int InitCertListFromFileToken_337(uint nSlot, out string strError)
 		{
 			strError = string.Empty;
 
