@@ -286,7 +286,6 @@ namespace BITUserAuthentication
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			string strError = string.Empty;
 			DialogResult = DialogResult.Cancel;
 		}
 
@@ -428,7 +427,6 @@ namespace BITUserAuthentication
 				this.bindSrcCertificates.ResetBindings(false);
 
 				List<Certificate> lstCert = new List<Certificate>();
-				strErrorLocal = string.Empty;
 
 				// Only one certificate is read from a 318 card, so the list here holds at most one
 				// entry.
@@ -679,9 +677,7 @@ namespace BITUserAuthentication
 
 			// The certificate is re-created from its encoded bytes so the standard Windows
 			// certificate viewer can display it.
-			X509Certificate2 cert2 = new X509Certificate2(certWAttrib.Cert.getEncoded());
-
-			return cert2;
+			return new X509Certificate2(certWAttrib.Cert.getEncoded());
 		}
 
 		private void btnRM_Click(object sender, EventArgs e)
@@ -759,8 +755,7 @@ namespace BITUserAuthentication
 				b = (this.chBxCheckConnection.Checked && this.evtTestConnection != null);
 				if (b)
 				{
-					bool connection = this.evtTestConnection(this);
-					b = connection;
+					b = this.evtTestConnection(this);
 					if (!b)
 					{
 						// Returning Cancel here ends the dialog even though the user pressed OK.
