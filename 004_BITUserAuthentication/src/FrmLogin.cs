@@ -466,9 +466,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
@@ -516,9 +516,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
@@ -567,9 +567,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
@@ -615,9 +615,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
