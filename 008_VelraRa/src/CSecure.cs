@@ -99,10 +99,10 @@ namespace VelraRa
             Object messageobj = objDecryptAndDecompress(rawData, Key, IV, out strError, binder);
             // a message that is not signed comes back as before: no object and no error text
             if (binder.Refused) strError = String.Empty;
-            byte[] php_str = messageobj as byte[];
-            if (php_str == null) { return null; }
+            byte[] rawSignedMsg = messageobj as byte[];
+            if (rawSignedMsg == null) { return null; }
 
-            if (CryptoService.SignVerifyWCert(php_str, cert, ref rawExtractMessage, out strErr))
+            if (CryptoService.SignVerifyWCert(rawSignedMsg, cert, ref rawExtractMessage, out strErr))
             {
                 using (MemoryStream source = new MemoryStream(rawExtractMessage))
                 {
@@ -110,7 +110,7 @@ namespace VelraRa
                     BinaryFormatter bfDC = new BinaryFormatter();
                     Object extractMsg = bfDC.Deserialize(source);
                     source.Close();
-                    rawSign = php_str;
+                    rawSign = rawSignedMsg;
                     return extractMsg;
                 }
             }
