@@ -344,7 +344,7 @@ namespace VelraRa
             try
             {
                 byte[] results = null;
-                byte[] encrypted = new byte[rawInput.Length];
+                byte[] decrypted = new byte[rawInput.Length];
 
                 RijndaelManaged myRijndael = new RijndaelManaged();
                 myRijndael.Mode = CipherMode.CBC;
@@ -352,11 +352,11 @@ namespace VelraRa
 
                 using (CryptoStream csDecrypt = new CryptoStream(new MemoryStream(rawInput), myRijndael.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
                 {
-                    csDecrypt.Read(encrypted, 0, encrypted.Length);
+                    csDecrypt.Read(decrypted, 0, decrypted.Length);
                     csDecrypt.Close();
                 }
 
-                using (GZipStream unzip = new GZipStream(new MemoryStream(encrypted), CompressionMode.Decompress, false))
+                using (GZipStream unzip = new GZipStream(new MemoryStream(decrypted), CompressionMode.Decompress, false))
                 {
                     results = ReadAllBytes(unzip);
                     unzip.Close();
@@ -377,7 +377,7 @@ namespace VelraRa
             try
             {
                 Object obj = null;
-                byte[] encrypted = new byte[rawInput.Length];
+                byte[] decrypted = new byte[rawInput.Length];
 
                 RijndaelManaged myRijndael = new RijndaelManaged();
                 myRijndael.Mode = CipherMode.CBC;
@@ -385,11 +385,11 @@ namespace VelraRa
 
                 using (CryptoStream csDecrypt = new CryptoStream(new MemoryStream(rawInput), myRijndael.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
                 {
-                    csDecrypt.Read(encrypted, 0, encrypted.Length);
+                    csDecrypt.Read(decrypted, 0, decrypted.Length);
                     csDecrypt.Close();
                 }
 
-                using (GZipStream zip = new GZipStream(new MemoryStream(encrypted), CompressionMode.Decompress, false))
+                using (GZipStream zip = new GZipStream(new MemoryStream(decrypted), CompressionMode.Decompress, false))
                 {
                     BinaryFormatter bfDC = new BinaryFormatter();
                     bfDC.Binder = binder;
