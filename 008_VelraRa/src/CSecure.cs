@@ -257,8 +257,6 @@ namespace VelraRa
             strError = String.Empty;
             try
             {
-                byte[] encrypted;
-
                 // First Deflate (zip) the input
                 MemoryStream ms = new MemoryStream();
                 using (GZipStream zip = new GZipStream(ms, CompressionMode.Compress, true))
@@ -284,9 +282,7 @@ namespace VelraRa
                     csEncrypt.FlushFinalBlock();
                     csEncrypt.Close();
 
-                    encrypted = msEncrypted.ToArray();
-
-                    return encrypted;
+                    return msEncrypted.ToArray();
                 }
             }
             catch (Exception ex)
@@ -326,9 +322,7 @@ namespace VelraRa
                     csEncrypt.FlushFinalBlock();
                     csEncrypt.Close();
 
-                    byte[] encrypted = msEncrypted.ToArray();
-
-                    return encrypted;
+                    return msEncrypted.ToArray();
                 }
             }
             catch (Exception ex)
