@@ -286,7 +286,6 @@ namespace BITUserAuthentication
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			string strError = string.Empty;
 			DialogResult = DialogResult.Cancel;
 		}
 
@@ -352,7 +351,7 @@ namespace BITUserAuthentication
 				{
 					case TokenCommon.TokenMediaType.USB:
 						{
-							nRes = this.InitCertListFromDeviceToken_377((uint)cd.UsbSlot, out strError);
+							nRes = this.InitCertListFromDeviceToken_337((uint)cd.UsbSlot, out strError);
 							b = (nRes >= 0);
 							if (!b)
 								MessageBox.Show(this, strError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -361,7 +360,7 @@ namespace BITUserAuthentication
 
 					case TokenCommon.TokenMediaType.FILE:
 						{
-							nRes = this.InitCertListFromFileToken_377((uint)cd.UsbSlot, out strError);
+							nRes = this.InitCertListFromFileToken_337((uint)cd.UsbSlot, out strError);
 							b = (nRes >= 0);
 							if (!b)
 								MessageBox.Show(this, strError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -428,7 +427,6 @@ namespace BITUserAuthentication
 				this.bindSrcCertificates.ResetBindings(false);
 
 				List<Certificate> lstCert = new List<Certificate>();
-				strErrorLocal = string.Empty;
 
 				// Only one certificate is read from a 318 card, so the list here holds at most one
 				// entry.
@@ -468,9 +466,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
@@ -480,7 +478,7 @@ namespace BITUserAuthentication
 			}
 		}
 
-		private int InitCertListFromDeviceToken_377(uint nSlot, out string strError)
+		private int InitCertListFromDeviceToken_337(uint nSlot, out string strError)
 		{
 			strError = string.Empty;
 
@@ -518,9 +516,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
@@ -569,9 +567,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
@@ -581,7 +579,7 @@ namespace BITUserAuthentication
 			}
 		}
 
-		private int InitCertListFromFileToken_377(uint nSlot, out string strError)
+		private int InitCertListFromFileToken_337(uint nSlot, out string strError)
 		{
 			strError = string.Empty;
 
@@ -617,9 +615,9 @@ namespace BITUserAuthentication
 
 				return this.lstSertificates.Count;
 			}
-			catch (DsException boEx)
+			catch (DsException dEx)
 			{
-				strError = string.Format("{0} {1}", boEx.Message, boEx.getErrorCode());
+				strError = string.Format("{0} {1}", dEx.Message, dEx.getErrorCode());
 				return -1;
 			}
 			catch (Exception ex)
@@ -679,9 +677,7 @@ namespace BITUserAuthentication
 
 			// The certificate is re-created from its encoded bytes so the standard Windows
 			// certificate viewer can display it.
-			X509Certificate2 cert2 = new X509Certificate2(certWAttrib.Cert.getEncoded());
-
-			return cert2;
+			return new X509Certificate2(certWAttrib.Cert.getEncoded());
 		}
 
 		private void btnRM_Click(object sender, EventArgs e)
@@ -759,8 +755,7 @@ namespace BITUserAuthentication
 				b = (this.chBxCheckConnection.Checked && this.evtTestConnection != null);
 				if (b)
 				{
-					bool connection = this.evtTestConnection(this);
-					b = connection;
+					b = this.evtTestConnection(this);
 					if (!b)
 					{
 						// Returning Cancel here ends the dialog even though the user pressed OK.

@@ -99,10 +99,10 @@ namespace VelraRa
             Object messageobj = objDecryptAndDecompress(rawData, Key, IV, out strError, binder);
             // a message that is not signed comes back as before: no object and no error text
             if (binder.Refused) strError = String.Empty;
-            byte[] php_str = messageobj as byte[];
-            if (php_str == null) { return null; }
+            byte[] rawSignedMsg = messageobj as byte[];
+            if (rawSignedMsg == null) { return null; }
 
-            if (CryptoService.SignVerifyWCert(php_str, cert, ref rawExtractMessage, out strErr))
+            if (CryptoService.SignVerifyWCert(rawSignedMsg, cert, ref rawExtractMessage, out strErr))
             {
                 using (MemoryStream source = new MemoryStream(rawExtractMessage))
                 {
@@ -110,7 +110,7 @@ namespace VelraRa
                     BinaryFormatter bfDC = new BinaryFormatter();
                     Object extractMsg = bfDC.Deserialize(source);
                     source.Close();
-                    rawSign = php_str;
+                    rawSign = rawSignedMsg;
                     return extractMsg;
                 }
             }
@@ -257,8 +257,6 @@ namespace VelraRa
             strError = String.Empty;
             try
             {
-                byte[] encrypted;
-
                 // First Deflate (zip) the input
                 MemoryStream ms = new MemoryStream();
                 using (GZipStream zip = new GZipStream(ms, CompressionMode.Compress, true))
@@ -284,9 +282,7 @@ namespace VelraRa
                     csEncrypt.FlushFinalBlock();
                     csEncrypt.Close();
 
-                    encrypted = msEncrypted.ToArray();
-
-                    return encrypted;
+                    return msEncrypted.ToArray();
                 }
             }
             catch (Exception ex)
@@ -326,9 +322,7 @@ namespace VelraRa
                     csEncrypt.FlushFinalBlock();
                     csEncrypt.Close();
 
-                    byte[] encrypted = msEncrypted.ToArray();
-
-                    return encrypted;
+                    return msEncrypted.ToArray();
                 }
             }
             catch (Exception ex)
@@ -344,7 +338,7 @@ namespace VelraRa
             try
             {
                 byte[] results = null;
-                byte[] encrypted = new byte[rawInput.Length];
+                byte[] decrypted = new byte[rawInput.Length];
 
                 RijndaelManaged myRijndael = new RijndaelManaged();
                 myRijndael.Mode = CipherMode.CBC;
@@ -352,11 +346,11 @@ namespace VelraRa
 
                 using (CryptoStream csDecrypt = new CryptoStream(new MemoryStream(rawInput), myRijndael.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
                 {
-                    csDecrypt.Read(encrypted, 0, encrypted.Length);
+                    csDecrypt.Read(decrypted, 0, decrypted.Length);
                     csDecrypt.Close();
                 }
 
-                using (GZipStream unzip = new GZipStream(new MemoryStream(encrypted), CompressionMode.Decompress, false))
+                using (GZipStream unzip = new GZipStream(new MemoryStream(decrypted), CompressionMode.Decompress, false))
                 {
                     results = ReadAllBytes(unzip);
                     unzip.Close();
@@ -377,7 +371,7 @@ namespace VelraRa
             try
             {
                 Object obj = null;
-                byte[] encrypted = new byte[rawInput.Length];
+                byte[] decrypted = new byte[rawInput.Length];
 
                 RijndaelManaged myRijndael = new RijndaelManaged();
                 myRijndael.Mode = CipherMode.CBC;
@@ -385,11 +379,11 @@ namespace VelraRa
 
                 using (CryptoStream csDecrypt = new CryptoStream(new MemoryStream(rawInput), myRijndael.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
                 {
-                    csDecrypt.Read(encrypted, 0, encrypted.Length);
+                    csDecrypt.Read(decrypted, 0, decrypted.Length);
                     csDecrypt.Close();
                 }
 
-                using (GZipStream zip = new GZipStream(new MemoryStream(encrypted), CompressionMode.Decompress, false))
+                using (GZipStream zip = new GZipStream(new MemoryStream(decrypted), CompressionMode.Decompress, false))
                 {
                     BinaryFormatter bfDC = new BinaryFormatter();
                     bfDC.Binder = binder;
