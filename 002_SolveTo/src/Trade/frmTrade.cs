@@ -298,11 +298,11 @@ namespace SolveTo.Trade
         private void InitFilters()
         {
             // Биржи
-            BindingList<FilterClass> source = new BindingList<FilterClass>();
+            BindingList<FilterClass> sourceMarketPlaces = new BindingList<FilterClass>();
             FilterClass fc = new FilterClass();
             fc.ID = -1;
             fc.Name = "Все рынки";
-            source.Add(fc);
+            sourceMarketPlaces.Add(fc);
             //
             foreach (dsTrade.vwMarketPlacesRow row in ds.vwMarketPlaces)
             {
@@ -310,20 +310,20 @@ namespace SolveTo.Trade
                 fc.ID = row.MarketPlaceID;
                 fc.Name = row.FullName;
             
-                source.Add(fc);
+                sourceMarketPlaces.Add(fc);
             }
             cmbMarketPlace.DisplayMember = "Name";
             cmbMarketPlace.ValueMember = "ID";
-            cmbMarketPlace.DataSource = source;
+            cmbMarketPlace.DataSource = sourceMarketPlaces;
             cmbMarketPlace.SelectedIndex = 0;
             /**************************************/
 
             //Типы ц/б
-            BindingList<FilterClass> source1 = new BindingList<FilterClass>();
+            BindingList<FilterClass> sourcePaperTypes = new BindingList<FilterClass>();
             fc = new FilterClass();
             fc.ID = -1;
             fc.Name = "Все типы";
-            source1.Add(fc);
+            sourcePaperTypes.Add(fc);
             //
             foreach (dsTrade.vwPaperTypesRow row in ds.vwPaperTypes)
             {
@@ -331,32 +331,32 @@ namespace SolveTo.Trade
                 fc.ID = row.PaperTypeID;
                 fc.Name = row.TypeName;
             
-                source1.Add(fc);
+                sourcePaperTypes.Add(fc);
             }
             cmbPaperType.DisplayMember = "Name";
             cmbPaperType.ValueMember = "ID";
-            cmbPaperType.DataSource = source1;
+            cmbPaperType.DataSource = sourcePaperTypes;
             cmbPaperType.SelectedIndex = 0;
             /**************************************/
 
             // Направление
-            BindingList<FilterClass> source2 = new BindingList<FilterClass>();
+            BindingList<FilterClass> sourceDirections = new BindingList<FilterClass>();
             fc = new FilterClass();
             fc.ID = -1;
             fc.Name = "Все";
-            source2.Add(fc);
+            sourceDirections.Add(fc);
             fc = new FilterClass();
             fc.ID = 0;
             fc.Name = "Продажа";
-            source2.Add(fc);
+            sourceDirections.Add(fc);
             fc = new FilterClass();
             fc.ID = 1;
             fc.Name = "Покупка";
-            source2.Add(fc);
+            sourceDirections.Add(fc);
 
             cmbIsBuy.DisplayMember = "Name";
             cmbIsBuy.ValueMember = "ID";
-            cmbIsBuy.DataSource = source2;
+            cmbIsBuy.DataSource = sourceDirections;
             cmbIsBuy.SelectedIndex = 0;
             /**************************************/
 
@@ -598,18 +598,18 @@ namespace SolveTo.Trade
                     {
                         if (f is frmLevel2)
                         {
-                            frmLevel2 frmLevel2_ = f as frmLevel2;
-                            if (frmLevel2_.nListingID == ListingID)
+                            frmLevel2 frmOpenLevel2 = f as frmLevel2;
+                            if (frmOpenLevel2.nListingID == ListingID)
                             {
-                                frmLevel2_.Activate();
+                                frmOpenLevel2.Activate();
                                 return;
                             }
                         }
                     }
 
-                    frmLevel2 frmLevel2_1 = new frmLevel2(ListingID);
-                    frmLevel2_1.MdiParent = Program._frmMain;
-                    frmLevel2_1.Show();
+                    frmLevel2 frmNewLevel2 = new frmLevel2(ListingID);
+                    frmNewLevel2.MdiParent = Program._frmMain;
+                    frmNewLevel2.Show();
                 }
                 catch (Exception exp)
                 {
@@ -634,18 +634,18 @@ namespace SolveTo.Trade
                     {
                         if (f is frmLevel2)
                         {
-                            frmLevel2 frmLevel2_ = f as frmLevel2;
-                            if (frmLevel2_.nListingID == ListingID)
+                            frmLevel2 frmOpenLevel2 = f as frmLevel2;
+                            if (frmOpenLevel2.nListingID == ListingID)
                             {
-                                frmLevel2_.Activate();
+                                frmOpenLevel2.Activate();
                                 return;
                             }
                         }
                     }
 
-                    frmLevel2 frmLevel2_1 = new frmLevel2(ListingID);
-                    frmLevel2_1.MdiParent = Program._frmMain;
-                    frmLevel2_1.Show();
+                    frmLevel2 frmNewLevel2 = new frmLevel2(ListingID);
+                    frmNewLevel2.MdiParent = Program._frmMain;
+                    frmNewLevel2.Show();
                 }
                 catch (Exception exp)
                 {
