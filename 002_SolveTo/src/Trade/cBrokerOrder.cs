@@ -173,7 +173,7 @@ namespace SolveTo.Trade
 
             if (this.ObligationDetails == null || this.ObligationDetails.tblPayments == null || this.ObligationDetails.tblPayments.Count < 1)
             { dblResult = -1; return dblResult; };
-            double dblQTY = 0;
+            double dblPaymentValue = 0;
             DateTime dtPayment2 = DateTime.Now.Date; 
             DateTime dtPayment1 = DateTime.Now.Date;
             double dblPeriodDays = 0;
@@ -201,9 +201,9 @@ namespace SolveTo.Trade
             }
             dtPayment2 = dtPayment1 = Convert.ToDateTime(drv["PaymentDate"]).Date;
             if (drv["Value"] == DBNull.Value)
-                dblQTY = 0;
+                dblPaymentValue = 0;
             else
-                dblQTY = Convert.ToDouble(drv["Value"]);
+                dblPaymentValue = Convert.ToDouble(drv["Value"]);
             
             // The first coupon date is on or after dtPay, so the period starts at the emission
             // date (one day later for an auction listing with DepoIDRC 3), or at dtPay itself when
@@ -222,7 +222,7 @@ namespace SolveTo.Trade
                 // Walks payments in date order: dtPayment1 ends as the last date before dtPay, and
                 // dtPayment2 with its Value is the first date on or after dtPay. If every date is
                 // before dtPay, the loop ends with dtPayment1 and dtPayment2 both on the last date
-                // and dblQTY still the first row's value.
+                // and dblPaymentValue still the first row's value.
                 while (ie.MoveNext())
                 {
                     drv = ie.Current as DataRowView;
@@ -240,9 +240,9 @@ namespace SolveTo.Trade
                     else
                     {
                         if (drv["Value"] == DBNull.Value)
-                            dblQTY = 0;
+                            dblPaymentValue = 0;
                         else
-                            dblQTY = Convert.ToDouble(drv["Value"]);
+                            dblPaymentValue = Convert.ToDouble(drv["Value"]);
                         break;
                     }
                 }
@@ -257,10 +257,10 @@ namespace SolveTo.Trade
             // On a coupon date itself, or on the period start, nothing has accrued.
             if (dtPayment2 == dtPay || dtPayment1 == dtPay)
                 dblResult = 0;
-            else if (dblAccruedDays == 0 || dblPeriodDays == 0 || dblQTY == 0)
+            else if (dblAccruedDays == 0 || dblPeriodDays == 0 || dblPaymentValue == 0)
                 dblResult = 0;
             else
-                dblResult = (dblAccruedDays) / (dblPeriodDays) * dblQTY;
+                dblResult = (dblAccruedDays) / (dblPeriodDays) * dblPaymentValue;
 
             return Math.Round(dblResult, 2, MidpointRounding.AwayFromZero);
         }
