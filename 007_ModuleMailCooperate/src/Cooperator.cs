@@ -77,23 +77,23 @@ namespace ModuleMailCooperate
                 // 2. Если есть файлы messageInfoCMS.xml и semafore.txt внутри папки, то:
                 if (semaphoreFile.Length == 1 && messageFile.Length == 1)
                 {
-                    DSMessage ds1 = new DSMessage();
-                    ds1.ReadXml(messageFile[0]);
+                    DSMessage messDs = new DSMessage();
+                    messDs.ReadXml(messageFile[0]);
 
                     // объединяем с общим набором данных. 
-                    ds.MessageIN.Merge(ds1.MessageIN);
+                    ds.MessageIN.Merge(messDs.MessageIN);
 
                     // проставляем в наборе TechInfo столбец MesGuid
-                    string MesGuid = (ds1.MessageIN.Rows[0] as DSMessage.MessageINRow).MesGuid;
+                    string MesGuid = (messDs.MessageIN.Rows[0] as DSMessage.MessageINRow).MesGuid;
                     // Incoming TechInfo rows carry no MesGuid. They are stamped here before
                     // merging so GetTechInfo can tell the messages apart in the combined table.
-                    foreach (DataRow dr in ds1.TechInfo.Rows)
+                    foreach (DataRow dr in messDs.TechInfo.Rows)
                     {
                         dr["MesGuid"] = MesGuid;
                     }
 
                     // объединяем с общим набором данных.
-                    ds.TechInfo.Merge(ds1.TechInfo);
+                    ds.TechInfo.Merge(messDs.TechInfo);
 
                     // i counts rows already handed out. If a merge adds no new row, this folder
                     // adds nothing to the result and i stays where it was.
