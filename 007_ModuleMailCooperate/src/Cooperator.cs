@@ -621,11 +621,11 @@ namespace ModuleMailCooperate
             return res;
         }
 
-        public void GetMessageByGuid(List<string> mailGuid)
+        public void GetMessageByGuid(List<string> mailGuids)
         {
             DSMessage tempDS = new DSMessage();
 
-            foreach (string guid in mailGuid)
+            foreach (string guid in mailGuids)
             {
                 DSMessage.GetMesByGuidRow row = tempDS.GetMesByGuid.NewGetMesByGuidRow();
                 row.MesGuid = guid;
