@@ -99,8 +99,7 @@ namespace ModuleMailCooperate
                     TempMC.AddAttachment(mm, attachpath);
                 
                 
-                List<string> empty=new List<string>();
-                TempMC.SetTechInfo(mm, empty);
+                TempMC.SetTechInfo(mm, new List<string>());
 
                 if (ListAcc.Count > 0)
                 {
