@@ -68,14 +68,14 @@ namespace ElveRel.OCSP
                 string requestType = "application/ocsp-request";
                 string replyType = "application/ocsp-response";
 
-                ocspReqEncoded = trans.post(uri, ocspReqEncoded, requestType, replyType);
-                if (ocspReqEncoded == null || ocspReqEncoded.Length <= 0)
+                byte[] ocspRespEncoded = trans.post(uri, ocspReqEncoded, requestType, replyType);
+                if (ocspRespEncoded == null || ocspRespEncoded.Length <= 0)
                 {
                     strVerivyStatus = string.Format("HTTP error {0}", strErrMsg);
                     return false;
                 }
 
-                OcspResponse ocspResp = new OcspResponse(ocspReqEncoded);
+                OcspResponse ocspResp = new OcspResponse(ocspRespEncoded);
                 int nOcspResponseStatus = ocspResp.getResponseStatus();
                 if (nOcspResponseStatus != OcspResponseStatus.SUCCESSFUL)
                 {
