@@ -156,11 +156,10 @@ namespace ElveRel.OCSP
             catch (DsLib.DsException dsEx)
             {
                 long errorCode = dsEx.getErrorCode();
-                string errorMsg = string.Format(
+                strVerivyStatus = string.Format(
                         "Time stamp failed with error {0}:{1}",
                         errorCode, Token337.DsLibErrorCodes.GetError(errorCode)
                     );
-                strVerivyStatus = errorMsg;
                 return false;
             }
          

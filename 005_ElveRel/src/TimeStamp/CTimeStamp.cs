@@ -45,10 +45,9 @@ namespace ElveRel.TimeStamp
               HttpTransport trans = new HttpTransport(HTTP_PROXY, HTTP_PROXY_PORT, HTTP_PROXY_USER, HTTP_PROXY_PASSWORD);
               UriBuilder uriBuilder = new UriBuilder("http", TSP_SERVER_IP, TSP_SERVER_PORT);
               string uri = uriBuilder.ToString();
-              byte[] pEncodedResponse = trans.post(uri, pEncodedRequest, "application/timestamp-query", "application/timestamp-reply");
 
               // возвращает нам байты таймстампа
-              return pEncodedResponse;
+              return trans.post(uri, pEncodedRequest, "application/timestamp-query", "application/timestamp-reply");
           }
           catch (DsLib.DsException dsEx)
           {
@@ -133,12 +132,10 @@ namespace ElveRel.TimeStamp
         catch (DsLib.DsException dsEx)
         {
             long errorCode = dsEx.getErrorCode();
-            string errorMsg = string.Format(
+            retval.strTsState = string.Format(
                     "Verification failed with error {0}:{1}",
                     errorCode, Token337.DsLibErrorCodes.GetError(errorCode)
                 );
-
-            retval.strTsState = errorMsg;
             return retval;
         }
 
