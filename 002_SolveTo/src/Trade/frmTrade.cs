@@ -791,8 +791,8 @@ namespace SolveTo.Trade
             {
                 if (f is LoadFromExcel.frmLoadOrderFromExcel)
                 {
-                    LoadFromExcel.frmLoadOrderFromExcel frmLoadOrder_ = f as LoadFromExcel.frmLoadOrderFromExcel;
-                    frmLoadOrder_.Activate();
+                    LoadFromExcel.frmLoadOrderFromExcel frmOpenLoadOrder = f as LoadFromExcel.frmLoadOrderFromExcel;
+                    frmOpenLoadOrder.Activate();
                     return;
                 }
             }
