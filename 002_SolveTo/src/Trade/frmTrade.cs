@@ -164,7 +164,7 @@ namespace SolveTo.Trade
             ds.tblTicketsGroup.Merge(DataServiceLayer.Instance.SecureDataController.GetTicketsGroup());
 
             /* Удаление заявок, созданные на основе акцепта или встречной котировки */
-            DataRow[] dr = ds.tblTicket.Select("OrderTypeID <> 1");
+            DataRow[] dr = ds.tblTicket.Select("OrderTypeID <> " + (int)Classes.cListsCoder.enOrderType.enOrderTypeTrade);
             if (dr != null && dr.Length > 0)
             {
                 foreach (DataRow d in dr)
