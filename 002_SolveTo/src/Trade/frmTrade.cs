@@ -84,14 +84,14 @@ namespace SolveTo.Trade
 
         public KeepedFormState GetState()
         {
-            return FormStateKeeper.MakeFormState((Form)this, null, null);
+            return FormStateKeeper.MakeFormState(this, null, null);
         }
 
         public void SetState(KeepedFormState state)
         {
             if (state.FormType.ToString() != this.GetType().ToString())
                 return;
-            FormStateKeeper.ApplyBaseFormState((Form)this, state);
+            FormStateKeeper.ApplyBaseFormState(this, state);
         }
 
         
