@@ -84,14 +84,14 @@ namespace SolveTo.Trade
 
         public KeepedFormState GetState()
         {
-            return FormStateKeeper.MakeFormState((Form)this, null, null);
+            return FormStateKeeper.MakeFormState(this, null, null);
         }
 
         public void SetState(KeepedFormState state)
         {
             if (state.FormType.ToString() != this.GetType().ToString())
                 return;
-            FormStateKeeper.ApplyBaseFormState((Form)this, state);
+            FormStateKeeper.ApplyBaseFormState(this, state);
         }
 
         
@@ -164,7 +164,7 @@ namespace SolveTo.Trade
             ds.tblTicketsGroup.Merge(DataServiceLayer.Instance.SecureDataController.GetTicketsGroup());
 
             /* Удаление заявок, созданные на основе акцепта или встречной котировки */
-            DataRow[] dr = ds.tblTicket.Select("OrderTypeID <> 1");
+            DataRow[] dr = ds.tblTicket.Select("OrderTypeID <> " + (int)Classes.cListsCoder.enOrderType.enOrderTypeTrade);
             if (dr != null && dr.Length > 0)
             {
                 foreach (DataRow d in dr)
@@ -791,8 +791,8 @@ namespace SolveTo.Trade
             {
                 if (f is LoadFromExcel.frmLoadOrderFromExcel)
                 {
-                    LoadFromExcel.frmLoadOrderFromExcel frmLoadOrder_ = f as LoadFromExcel.frmLoadOrderFromExcel;
-                    frmLoadOrder_.Activate();
+                    LoadFromExcel.frmLoadOrderFromExcel frmOpenLoadOrder = f as LoadFromExcel.frmLoadOrderFromExcel;
+                    frmOpenLoadOrder.Activate();
                     return;
                 }
             }
