@@ -381,13 +381,13 @@ namespace SydaRix
         {
             try
             {
-                IntPtr Cert = CertCreateCertificateContext(X509_ASN_ENCODING | PKCS_7_ASN_ENCODING, cert, cert.Length);
+                IntPtr pCert = CertCreateCertificateContext(X509_ASN_ENCODING | PKCS_7_ASN_ENCODING, cert, cert.Length);
                 IntPtr pCrl = CertCreateCRLContext(X509_ASN_ENCODING | PKCS_7_ASN_ENCODING, crl, (uint)crl.Length);
 
                 IntPtr pCrlEntry = IntPtr.Zero;
                 // Returns true only when the call succeeds and the CRL holds an entry for the
                 // certificate. A failed call or an exception counts as not found.
-                if (CertFindCertificateInCRL(Cert, pCrl, 0, IntPtr.Zero, ref pCrlEntry))
+                if (CertFindCertificateInCRL(pCert, pCrl, 0, IntPtr.Zero, ref pCrlEntry))
                 {
                     return pCrlEntry != IntPtr.Zero;
                 }
