@@ -423,9 +423,9 @@ namespace SydaRix
                     // Looks for the object whose CN is literally "CRL".
                     search.Filter = "(" + Const.LdapCNAttribute + "=CRL)";
                     search.PropertiesToLoad.Add(Const.LdapCNAttribute);
-                    SearchResultCollection allUsers = search.FindAll();
+                    SearchResultCollection allCrls = search.FindAll();
 
-                    foreach (SearchResult result in allUsers)
+                    foreach (SearchResult result in allCrls)
                     {
                         myLdapConnection.Path = result.Path;
                         // Stops at the first result whose revocation attribute collection is not
