@@ -381,13 +381,13 @@ namespace SydaRix
         {
             try
             {
-                IntPtr Cert = CertCreateCertificateContext(X509_ASN_ENCODING | PKCS_7_ASN_ENCODING, cert, cert.Length);
+                IntPtr pCert = CertCreateCertificateContext(X509_ASN_ENCODING | PKCS_7_ASN_ENCODING, cert, cert.Length);
                 IntPtr pCrl = CertCreateCRLContext(X509_ASN_ENCODING | PKCS_7_ASN_ENCODING, crl, (uint)crl.Length);
 
                 IntPtr pCrlEntry = IntPtr.Zero;
                 // Returns true only when the call succeeds and the CRL holds an entry for the
                 // certificate. A failed call or an exception counts as not found.
-                if (CertFindCertificateInCRL(Cert, pCrl, 0, IntPtr.Zero, ref pCrlEntry))
+                if (CertFindCertificateInCRL(pCert, pCrl, 0, IntPtr.Zero, ref pCrlEntry))
                 {
                     return pCrlEntry != IntPtr.Zero;
                 }
@@ -423,9 +423,9 @@ namespace SydaRix
                     // Looks for the object whose CN is literally "CRL".
                     search.Filter = "(" + Const.LdapCNAttribute + "=CRL)";
                     search.PropertiesToLoad.Add(Const.LdapCNAttribute);
-                    SearchResultCollection allUsers = search.FindAll();
+                    SearchResultCollection allCrls = search.FindAll();
 
-                    foreach (SearchResult result in allUsers)
+                    foreach (SearchResult result in allCrls)
                     {
                         myLdapConnection.Path = result.Path;
                         // Stops at the first result whose revocation attribute collection is not
