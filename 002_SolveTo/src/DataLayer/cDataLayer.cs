@@ -735,11 +735,8 @@ namespace SolveTo.DataLayer
 
                 string strErr;
 
-                OTCData.dsIOTC.BrokerMessagesDataTable tbl = DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
+                return DataServiceLayer.Instance.ExtractMessage(buffer, out strErr)
                     as SydaRix.OTCData.dsIOTC.BrokerMessagesDataTable;
-
-
-                return tbl;
             }
             catch (Exception ex)
             {
