@@ -80,29 +80,29 @@ namespace SolveTo.Mail
                         if (lst == null || lst.Count != 2 || lst[0] != "ContractOTC") continue;
 
                         string sTechInfo = lst[1];
-                        SolveTo.Trade.dsTrade.tblTechMailDataTable tblCallMail =
+                        SolveTo.Trade.dsTrade.tblTechMailDataTable tblTechMail =
                             new SolveTo.Trade.dsTrade.tblTechMailDataTable();
                         using (StringReader sr = new StringReader(sTechInfo))
                         {
-                            tblCallMail.ReadXml(sr);
+                            tblTechMail.ReadXml(sr);
                         }
 
-                        if (tblCallMail.Rows.Count < 1) continue;
+                        if (tblTechMail.Rows.Count < 1) continue;
 
                         dsMailInfo.tblMailsRow row = tbl.NewtblMailsRow();
                         row.GUID = cooperator.GetIdentity(item);
                         row.Header = cooperator.GetSubject(item);
                         row.Body = cooperator.GetBody(item);
-                        row.AskBrokerID = tblCallMail[0].IsAskBrokerIDNull() ? "" : tblCallMail[0].AskBrokerID;
-                        row.BidBrokerID = tblCallMail[0].IsBidBrokerIDNull() ? "" : tblCallMail[0].BidBrokerID;
-                        row.IsAskSend = !tblCallMail[0].IsIsAskSendNull() && tblCallMail[0].IsAskSend;
-                        row.IsBidSend = !tblCallMail[0].IsIsBidSendNull() && tblCallMail[0].IsBidSend;
-                        row.AskBrokerName = tblCallMail[0].IsAskBrokerNameNull() ? "" : tblCallMail[0].AskBrokerName;
-                        row.BidBrokerName = tblCallMail[0].IsBidBrokerNameNull() ? "" : tblCallMail[0].BidBrokerName;
-                        row.TicketID = tblCallMail[0].IsTicketIDNull() ? -1 : tblCallMail[0].TicketID;
-                        if (!tblCallMail[0].IsMainGUIDNull() && !string.IsNullOrEmpty(tblCallMail[0].MainGUID))
+                        row.AskBrokerID = tblTechMail[0].IsAskBrokerIDNull() ? "" : tblTechMail[0].AskBrokerID;
+                        row.BidBrokerID = tblTechMail[0].IsBidBrokerIDNull() ? "" : tblTechMail[0].BidBrokerID;
+                        row.IsAskSend = !tblTechMail[0].IsIsAskSendNull() && tblTechMail[0].IsAskSend;
+                        row.IsBidSend = !tblTechMail[0].IsIsBidSendNull() && tblTechMail[0].IsBidSend;
+                        row.AskBrokerName = tblTechMail[0].IsAskBrokerNameNull() ? "" : tblTechMail[0].AskBrokerName;
+                        row.BidBrokerName = tblTechMail[0].IsBidBrokerNameNull() ? "" : tblTechMail[0].BidBrokerName;
+                        row.TicketID = tblTechMail[0].IsTicketIDNull() ? -1 : tblTechMail[0].TicketID;
+                        if (!tblTechMail[0].IsMainGUIDNull() && !string.IsNullOrEmpty(tblTechMail[0].MainGUID))
                         {
-                            lstContractUpdated.Add(tblCallMail[0].MainGUID);
+                            lstContractUpdated.Add(tblTechMail[0].MainGUID);
                         }
 
                         if (row.TicketID < 0) continue;
