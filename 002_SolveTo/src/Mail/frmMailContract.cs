@@ -116,8 +116,7 @@ namespace SolveTo.Mail
                         row.FileName = dic[row.FilePath];
 
                         ModuleMailCooperate.AddressInfo adr = cooperator.GetFrom(item);
-                        byte[] bytCert = adr.Certificate;
-                        X509Certificate2 cert = cooperator.DeserializeCertificate(bytCert);
+                        X509Certificate2 cert = cooperator.DeserializeCertificate(adr.Certificate);
                         row.SenderCert = Convert.ToBase64String(cert.GetRawCertData());
                         row.SenderName = adr.Name;
 
