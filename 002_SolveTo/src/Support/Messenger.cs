@@ -89,7 +89,7 @@ namespace SolveTo.Support
                 Thread.Sleep(1000);
                 try
                 {
-                    SecureDataController_NewDataResived(null, null);
+                    ReceiveNewMessages(null, null);
                 }
                 catch
                 {
@@ -122,7 +122,7 @@ namespace SolveTo.Support
             }
         }
 
-        private void SecureDataController_NewDataResived(object sender, EventArgs e)
+        private void ReceiveNewMessages(object sender, EventArgs e)
         {
             // Nothing is done until ShowMessenger has built the form, which assigns the receive
             // delegate.
