@@ -287,7 +287,7 @@ namespace SolveTo
             this.tsbChat.Name = "tsbChat";
             this.tsbChat.Size = new System.Drawing.Size(148, 22);
             this.tsbChat.Text = "Обмен сообщениями";
-            this.tsbChat.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.tsbChat.Click += new System.EventHandler(this.tsbChat_Click);
             // 
             // btnCloseAllWindows
             // 

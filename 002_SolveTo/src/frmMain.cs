@@ -496,7 +496,7 @@ namespace SolveTo
 
         #endregion
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void tsbChat_Click(object sender, EventArgs e)
         {
             ShowMessenger(false, String.Empty);
             this.EndBleam();
