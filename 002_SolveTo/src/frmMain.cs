@@ -51,12 +51,12 @@ namespace SolveTo
             this.btnBleam = this.tsbChat;
 
             // проверка конфигурации
-            FormStartPosition oldRes = this.StartPosition;
+            FormStartPosition oldStartPosition = this.StartPosition;
             // Manual start position lets a stored size and location apply; if no stored
             // configuration is found, the designer value comes back.
             this.StartPosition = FormStartPosition.Manual;
             if (!UIConfig.UserConfiguration.Configuration.GetFrmConfiguration(this))                
-                this.StartPosition = oldRes;            
+                this.StartPosition = oldStartPosition;            
         }
 
 
