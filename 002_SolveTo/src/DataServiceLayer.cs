@@ -322,8 +322,7 @@ namespace SolveTo
                 byte[] bDataToSend = PackMessage(o, out strError);
                 if (bDataToSend == null || bDataToSend.Length < 1) return false;
 
-                bool bResSend = GetService().AddBrokerMessage(structLoginData.ID_Arm_OTC, bDataToSend, ref strError);
-                if (!bResSend)
+                if (!GetService().AddBrokerMessage(structLoginData.ID_Arm_OTC, bDataToSend, ref strError))
                 {
                     CLogger.WriteToLog("AddBrokerMessage: " + strError);
                     return false;
@@ -373,8 +372,7 @@ namespace SolveTo
                 byte[] bData = PackMessage(acc, out strError);
                 if (bData == null || bData.Length < 1) return false;
 
-                bool bRes = GetService().PaperAccountWork(structLoginData.ID_Arm_OTC, bData, ref strError);
-                if (!bRes) return false;
+                if (!GetService().PaperAccountWork(structLoginData.ID_Arm_OTC, bData, ref strError)) return false;
             }
             catch (Exception ex)
             {

@@ -130,8 +130,7 @@ namespace SolveTo
         {
             // The layout is saved in OnClosing, while child windows are still open, so their
             // states can still be read.
-            String baseData = FormStateKeeper.SaveStateToBase64(this.GetState());
-            Properties.Settings.Default.OTCFormsState = baseData;
+            Properties.Settings.Default.OTCFormsState = FormStateKeeper.SaveStateToBase64(this.GetState());
             Properties.Settings.Default.Save();
 
             base.OnClosing(e);
