@@ -32,7 +32,7 @@ namespace SolveTo.Support
         /// </summary>
         bool bBleam = false;
         /// <summary>
-        /// Never set in the code shown; while false, SetOneAddress is never called.
+        /// Never set; while false, SetOneAddress is never called.
         /// </summary>
         static bool bOneAddress = false;
         FrmMessenger frmMessenger = null;
