@@ -51,12 +51,12 @@ namespace SolveTo
             this.btnBleam = this.tsbChat;
 
             // проверка конфигурации
-            FormStartPosition oldRes = this.StartPosition;
+            FormStartPosition oldStartPosition = this.StartPosition;
             // Manual start position lets a stored size and location apply; if no stored
             // configuration is found, the designer value comes back.
             this.StartPosition = FormStartPosition.Manual;
             if (!UIConfig.UserConfiguration.Configuration.GetFrmConfiguration(this))                
-                this.StartPosition = oldRes;            
+                this.StartPosition = oldStartPosition;            
         }
 
 
@@ -130,8 +130,7 @@ namespace SolveTo
         {
             // The layout is saved in OnClosing, while child windows are still open, so their
             // states can still be read.
-            String baseData = FormStateKeeper.SaveStateToBase64(this.GetState());
-            Properties.Settings.Default.OTCFormsState = baseData;
+            Properties.Settings.Default.OTCFormsState = FormStateKeeper.SaveStateToBase64(this.GetState());
             Properties.Settings.Default.Save();
 
             base.OnClosing(e);
@@ -496,7 +495,7 @@ namespace SolveTo
 
         #endregion
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void tsbChat_Click(object sender, EventArgs e)
         {
             ShowMessenger(false, String.Empty);
             this.EndBleam();
